@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class CFX_Demo_RandomDirectionTranslate : MonoBehaviour
+{
+	public Vector3 baseDir = Vector3.zero;
+	public Vector3 axis = Vector3.forward;
+	public float speed = 30;
+    public bool gravity;
+
+    private Vector3 dir;
+
+	void Start () 
+    { 
+        dir = new Vector3(Random.Range(0f, 360f), Random.Range(0f, 360f), Random.Range(0f, 360f)).normalized;
+        // Scale masks the random direction per axis. The default forward keeps only the z
+        // component before baseDir is added.
+        dir.Scale(axis);
+        dir += baseDir;
+    }
+
+	void Update ()
+	{
+        transform.Translate(dir * speed * Time.deltaTime);
+	    if (gravity)
+	    {
+            transform.Translate(Physics.gravity * Time.deltaTime);
+        }
+	}
+}
