@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the game as a player does: starts it from the host's scenes with its save folder in a
+/// temp folder, presses keys, clicks, and looks at things.
+/// </summary>
+public static class Play
+{
+    public static string DataPath { get; private set; }
+
+    /// <summary>A fresh start of the game in the lobby, with an empty save folder.</summary>
+    public static void Start()
+    {
+        Engine.Reset();
+        Steamworks.SteamUserStats.Reset();
+        DataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "candy-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(DataPath);
+        Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", DataPath);
+        Restart();
+    }
+
+    /// <summary>Starts the game again in the lobby, keeping the save folder and settings.</summary>
+    public static void Restart()
+    {
+        Engine.Reset();
+        Scenes.Register();
+        SceneManager.LoadScene("Loppy");
+        Engine.RunFrames(3);
+    }
+
+    public static string SaveFolder => System.IO.Path.Combine(DataPath, "PELNETOSAVE");
+
+    /// <summary>New game from the lobby: types the name, presses Create and waits for the store.</summary>
+    public static void NewGame(string storeName)
+    {
+        Find<MainMenuManager>().OnClickNewGame();
+        var newGame = Find<NewGameScript>();
+        newGame.nameInput.text = storeName;
+        newGame.PressCreate();
+        WaitForScene("Game");
+    }
+
+    /// <summary>Continue from the lobby: opens "Your games" and joins the save with that name.</summary>
+    public static void Continue(string storeName)
+    {
+        Find<MainMenuManager>().OnClickContinue();
+        Engine.RunFrame();
+        var entry = Engine.Objects.SelectMany(o => o.GetComponents<AvilableGameItemScript>())
+            .First(e => e.gameObject.activeInHierarchy && e.GetComponentsInChildren<TMPro.TMP_Text>().Any(t => t.text.Contains(storeName)));
+        entry.JoinButton();
+        WaitForScene("Game");
+    }
+
+    public static void WaitForScene(string name)
+    {
+        for (int i = 0; i < 20 && SceneManager.GetActiveScene().name != name; i++)
+        {
+            Engine.RunFrame();
+        }
+        Assert.Equal(name, SceneManager.GetActiveScene().name);
+        Engine.RunFrames(3);
+    }
+
+    /// <summary>The first component of that type on any object, active or not (prefabs left out).</summary>
+    public static T Find<T>() where T : Component =>
+        Engine.Objects.Where(o => !IsPrefab(o)).SelectMany(o => o.GetComponents<T>()).FirstOrDefault();
+
+    static bool IsPrefab(GameObject o) => o.transform.root.gameObject.activeSelf && !o.transform.root.gameObject.activeInHierarchy;
+
+    /// <summary>Presses and releases a key over two frames.</summary>
+    public static void Press(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        Engine.RunFrame();
+        Input.SetKey(key, false);
+        Engine.RunFrame();
+    }
+
+    /// <summary>Clicks a mouse button (0 left, 1 right) over two frames.</summary>
+    public static void Click(int button)
+    {
+        Input.SetMouseButton(button, true);
+        Engine.RunFrame();
+        Input.SetMouseButton(button, false);
+        Engine.RunFrame();
+    }
+}

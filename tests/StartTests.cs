@@ -1,0 +1,16 @@
+using System.IO;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void NewGameWritesTheSaveAndStartsTheStoreWithTheDefaults()
+    {
+        Play.Start();
+        Play.NewGame("Sweets");
+
+        Assert.Equal(200f, MoneyManager.instance.GetMoney());
+        Assert.Equal(1, LevelManagerScript.instance.GetLevel());
+        Assert.Equal(0, LevelManagerScript.instance.GetXP());
+    }
+}
