@@ -12,6 +12,24 @@ public static partial class GameScene
     /// <summary>The HUD, which most parts reach.</summary>
     public static PlayerUI hud;
 
+    // The managers that saving and loading reach; each part of the scene sets the fields it needs.
+    public static TutorialManager tutorial;
+    public static MoneyManager money;
+    public static LevelManagerScript level;
+    public static ToastManager toasts;
+    public static ImageScriptManager images;
+    public static PrefabScriptManager prefabs;
+    public static CustomerAiManager customers;
+    public static CasherScript casher;
+    public static CandyStoreManager candyStore;
+    public static AdsPageScript ads;
+    public static BankScript bank;
+    public static EmployeePage employeePage;
+    public static EmployeeManagerScript employees;
+    public static CustomizeManager customize;
+    public static WorldManagerScript world;
+    public static HandTruck handTruck;
+
     public static void Build()
     {
         BuildCore();
@@ -67,10 +85,28 @@ public static partial class GameScene
         hud.vendingUI = Make.Obj("VendingUI", canvas, false);
         hud.rows = new System.Collections.Generic.List<GameObject>();
 
-        Make.Add<TutorialManager>("TutorialManager");
-        var money = Make.Add<MoneyManager>("MoneyManager");
+        toasts = Make.Add<ToastManager>("ToastManager");
+        toasts.audioSource = toasts.gameObject.AddComponent<AudioSource>();
+        tutorial = Make.Add<TutorialManager>("TutorialManager");
+        money = Make.Add<MoneyManager>("MoneyManager");
         money.gameObject.AddComponent<AudioSource>();
         money.cashSound = Make.Clip("CashSound");
-        Make.Add<LevelManagerScript>("LevelManager");
+        level = Make.Add<LevelManagerScript>("LevelManager");
+        images = Make.Add<ImageScriptManager>("ImageScriptManager");
+        prefabs = Make.Add<PrefabScriptManager>("PrefabScriptManager");
+        customers = Make.Add<CustomerAiManager>("CustomerAiManager");
+        customers.spawnTime = 10f;
+        casher = Make.Add<CasherScript>("Casher");
+        candyStore = Make.Add<CandyStoreManager>("CandyStore");
+        candyStore.storeName = Make.Text("StoreName", candyStore.transform, "Candy Store");
+        candyStore.primaryMat = Make.Material("PrimaryBanner");
+        candyStore.secodaryMat = Make.Material("SecondaryBanner");
+        ads = Make.Add<AdsPageScript>("AdsPage");
+        bank = Make.Add<BankScript>("BankPage");
+        employeePage = Make.Add<EmployeePage>("EmployeePage");
+        employees = Make.Add<EmployeeManagerScript>("EmployeeManager");
+        customize = Make.Add<CustomizeManager>("CustomizeManager");
+        world = Make.Add<WorldManagerScript>("WorldManager");
+        handTruck = Make.Add<HandTruck>("HandTruck");
     }
 }

@@ -482,6 +482,41 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>As Unity's serializer does, a serialized list, array, string or [Serializable] class is never null.</summary>
+        internal static void FillSerializedDefaults(object target, int depth)
+        {
+            if (depth > 7 || IsEngineType(target.GetType()))
+            {
+                return;
+            }
+            foreach (FieldInfo f in SerializedFields(target.GetType()))
+            {
+                Type t = f.FieldType;
+                if (f.GetValue(target) != null || !IsSerializable(t) || typeof(Object).IsAssignableFrom(t) || t.IsValueType)
+                {
+                    continue;
+                }
+                if (t == typeof(string))
+                {
+                    f.SetValue(target, "");
+                }
+                else if (t.IsArray)
+                {
+                    f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+                }
+                else if (t.IsGenericType)
+                {
+                    f.SetValue(target, Activator.CreateInstance(t));
+                }
+                else if (!t.IsAbstract)
+                {
+                    object value = t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : RuntimeHelpers.GetUninitializedObject(t);
+                    FillSerializedDefaults(value, depth + 1);
+                    f.SetValue(target, value);
+                }
+            }
+        }
+
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
             foreach (FieldInfo f in SerializedFields(from.GetType()))

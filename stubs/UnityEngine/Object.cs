@@ -135,6 +135,7 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             c.owner = this;
+            Engine.FillSerializedDefaults(c, 0);
             components.Add(c);
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
