@@ -102,7 +102,7 @@ public class LevelManagerScript : MonoBehaviour
             // At the last table index, XP keeps growing without a level-up.
             if (LVL < xpEachLevel.Count - 1)
             {
-                LVL++;
+                nextLVLXP = xpEachLevel[++LVL];
                 try
                 {
                     if (PlayerUI.instance != null)
@@ -118,7 +118,8 @@ public class LevelManagerScript : MonoBehaviour
                 PlayerUI.instance.levelText.text = LVL.ToString();
             }
         }
-        // The progress bar is clamped to 1 because XP can exceed the target at the level cap.
+        // The progress bar shows XP against the current level's target (after a level-up, the new
+        // one's), clamped to 1 because XP can exceed the target at the level cap.
         PlayerUI.instance.levelSlider.value = ((float)XP / (float)nextLVLXP) > 1 ? 1 : ((float)XP / (float)nextLVLXP);
     }
 

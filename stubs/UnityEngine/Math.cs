@@ -309,7 +309,10 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random generator = new System.Random();
+        static System.Random generator = new System.Random();
+
+        /// <summary>Seeds the generator, so the numbers that follow repeat.</summary>
+        public static void InitState(int seed) => generator = new System.Random(seed);
 
         /// <summary>A float in [min, max].</summary>
         public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
