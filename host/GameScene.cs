@@ -75,7 +75,8 @@ public static partial class GameScene
         hud.LoadForMoveObjectImage = Make.Add<Image>("Fill", hud.LoadForMoveObject.transform);
         hud.LoadForSellObject = Make.Obj("LoadForSellObject", canvas, false);
         hud.LoadForSellObjectImage = Make.Add<Image>("Fill", hud.LoadForSellObject.transform);
-        hud.toastObject = Make.Obj("Toast", canvas, false);
+        hud.toastObject = Make.Obj("Toast", canvas);
+        Make.Text("ToastText", hud.toastObject.transform);
         hud.welcomeObject = Make.Obj("Welcome", canvas, false);
         hud.tutorialObject = Make.Obj("Tutorial", canvas, false);
         Make.Text("TutorialText", hud.tutorialObject.transform);
