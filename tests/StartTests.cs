@@ -159,8 +159,9 @@ public class StartTests
             LoppyScene.Settings(GameScene.hud.transform, new AudioMixer());
             Engine.RunFrame();
         }
-        Assert.True(Obj("Sensitivity").activeSelf);
-        Assert.Equal(8f, Named<Slider>("SensSlider").value);
+        var settings = Play.Find<SettingsScript>();
+        Assert.True(((GameObject)settings.Get("sensObject")).activeSelf);
+        Assert.Equal(8f, ((Slider)settings.Get("sensSlider")).value);
     }
 
     [Fact]
