@@ -83,6 +83,23 @@ public static class Play
         Engine.RunFrame();
     }
 
+    /// <summary>Moves the player so its camera stands that far from the target's centre, facing it.</summary>
+    public static void LookAt(Transform target, float distance = 1.5f)
+    {
+        Transform body = PlayerBody.instance.transform, cam = PlayerBody.instance.GetPlayerCamera().transform;
+        Vector3 centre = target.position, away = body.position - centre;
+        away.y = 0;
+        away = away.magnitude < 0.01f ? -Vector3.forward : away.normalized;
+        float dy = centre.y - cam.position.y;
+        float flat = (float)Math.Sqrt(Math.Max(distance * distance - dy * dy, 0.01f));
+        body.position = new Vector3(centre.x, body.position.y, centre.z) + away * flat;
+        body.rotation = Quaternion.LookRotation(-away);
+        float pitch = (float)(-Math.Atan2(dy, flat) * 180 / Math.PI);
+        PlayerBody.instance.GetComponent<PlayerMovement>().Set("y", pitch);
+        cam.localEulerAngles = new Vector3(pitch, 0, 0);
+        PlayerBody.instance.GetComponent<Rigidbody>().velocity = Vector3.zero;
+    }
+
     /// <summary>Clicks a mouse button (0 left, 1 right) over two frames.</summary>
     public static void Click(int button)
     {

@@ -178,7 +178,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray())
             {
-                go.destroyed = true;
+                MarkDestroyed(go);
             }
             objects.Clear();
             frameTickers.Clear();
