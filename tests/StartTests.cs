@@ -68,6 +68,9 @@ public class StartTests
         Assert.Equal(200f, MoneyManager.instance.GetMoney());
         Assert.Equal(1, LevelManagerScript.instance.GetLevel());
         Assert.Equal(0, LevelManagerScript.instance.GetXP());
+        Assert.True(GameScene.hud.welcomeObject.activeSelf);
+        Assert.True(GameScene.hud.tutorialObject.activeSelf);
+        Assert.Equal("Go to the candy and toys store", GameScene.hud.tutorialObject.GetComponentInChildren<TMP_Text>().text);
     }
 
     [Fact]
