@@ -94,14 +94,15 @@ public static partial class GameScene
         casher.itemPointOnTable.localPosition = new Vector3(0, 0.7f, 0);
         for (int i = 0; i < 6; i++)
         {
-            GameObject point = Make.Obj("ItemPoint-" + i, casher.itemPointOnTable, new Vector3(-0.6f + 0.4f * (i % 4), 0, -0.25f + 0.4f * (i / 4)));
+            GameObject point = Make.Obj("ItemPoint-" + i, casher.itemPointOnTable, new Vector3(-0.625f + 0.25f * i, 0, 0));
             point.tag = "AccountingOnTable";
-            point.transform.localScale = new Vector3(0.35f, 0.35f, 0.35f);
+            point.transform.localScale = new Vector3(0.22f, 0.22f, 0.22f);
             point.AddComponent<BoxCollider>();
             point.AddComponent<AudioSource>();
             var item = point.AddComponent<ItemOnTableScript>();
             item.Set("cashierScanner", Make.Clip("CashierScanner"));
-            item.particleSystem = Make.Add<ParticleSystem>("ScanEffect", point.transform);
+            // The point holds nothing but the item it shows, so the scan effect sits on the point itself.
+            item.particleSystem = point.AddComponent<ParticleSystem>();
             point.AddComponent<Animator>().AddEvent("Transfer", ScanEventTime, "DestroyItem");
         }
         casher.bagPlace = Make.Obj("BagPlace", counter.transform, new Vector3(0.9f, 0.55f, 0)).transform;
@@ -111,13 +112,14 @@ public static partial class GameScene
     /// <summary>What MoveDecorations needs on a movable object: the placement check and its canvas.</summary>
     static void Buildable(GameObject go)
     {
+        go.AddComponent<Rigidbody>().isKinematic = true;
         var check = go.AddComponent<PossibilityOfBuildScript>();
         check.layers = LayerMask.GetMask("Terrain");
-        check.buildCanvas = Make.Add<Canvas>("BuildCanvas", go.transform).gameObject;
+        check.buildCanvas = Make.Add<Canvas>("BuildCanvas", go.transform, false).gameObject;
         Make.Add<Image>("State", check.buildCanvas.transform);
     }
 
-    /// <summary>A vending machine prefab: six tiers of 17 items (102, its default count), a customer point, a drop place.</summary>
+    /// <summary>A vending machine prefab: four tiers of six items, full, a customer point, a drop place.</summary>
     static GameObject MakeVending(int index, float price)
     {
         GameObject go = Make.Obj("VendingMachine-" + index + "-Prefab");
@@ -129,11 +131,12 @@ public static partial class GameScene
         vending.audioSource = go.AddComponent<AudioSource>();
         vending.TakeItemClip = Make.Clip("TakeVendingItem");
         vending.moneyForOneItem = price;
+        vending.maxItemsCountInVending = vending.currentItemsCountInVending = 24;
         vending.tiers = new List<Transform>();
-        for (int t = 0; t < 6; t++)
+        for (int t = 0; t < 4; t++)
         {
             Transform tier = Make.Obj("Tier-" + t, go.transform).transform;
-            for (int i = 0; i < 17; i++)
+            for (int i = 0; i < 6; i++)
             {
                 Make.Obj("VendingItem", tier);
             }

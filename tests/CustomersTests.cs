@@ -15,6 +15,50 @@ public class CustomersTests
         Assert.True(done());
     }
 
+    static void NewStore(string name)
+    {
+        Play.Start();
+        Play.NewGame(name);
+        PlayerUI.instance.CloseWelcome();
+    }
+
+    /// <summary>A delivered box of that item, loose on the floor (as CarDeliveryEngine leaves it).</summary>
+    static GameObject DeliveredBox(string item, Vector3 at)
+    {
+        GameObject box = UnityEngine.Object.Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(0), at, Quaternion.identity);
+        CustomerAiManager.instance.AddNewCardboardOnArray(box);
+        box.GetComponent<CardboardScript>().FillCardboardWithSomeItemsOnCreate(item);
+        return box;
+    }
+
+    /// <summary>A storage shelf delivered and placed by the player.</summary>
+    static StorageShelfScript PlacedStorageShelf(Vector3 at)
+    {
+        GameObject shelf = UnityEngine.Object.Instantiate(PrefabScriptManager.instance.GetStorageShelfPrefab("StorageShelf-0"), at, Quaternion.identity);
+        shelf.GetComponent<StorageShelfScript>().isTheShelfBuilded = true;
+        CustomerAiManager.instance.AddNewStorageShelfOnArray(shelf);
+        return shelf.GetComponent<StorageShelfScript>();
+    }
+
+    [Fact]
+    public void AStorageManagerTakesLooseBoxesToTheSlotLabelledWithTheirItem()
+    {
+        NewStore("Storage");
+        var slot = PlacedStorageShelf(new Vector3(-6, 0, 8)).Slots[2].GetComponent<StorageShelfSlot>();
+        slot.imgBanner.GetComponent<ImgBannerScript>().SetImage("CatsTeddy-5");
+        GameObject box = DeliveredBox("CatsTeddy-5", new Vector3(3, 0.2f, -3));
+        GameObject other = DeliveredBox("SweetCarton-3", new Vector3(-3, 0.2f, -3));
+        Vector3 place = new Vector3(0, 0, 8);
+        var worker = UnityEngine.Object.Instantiate(GameScene.MakeStorageManager(), place, Quaternion.identity).GetComponent<StorageManagerScript>();
+        worker.relaxPoint = Make.Obj("StorageManagerPlace", null, place).transform;
+
+        RunUntil(() => slot.cardboardInSlot == box, 60);
+        Assert.Equal(slot.transform, box.transform.parent);
+        Assert.Equal(new[] { other }, CustomerAiManager.instance.CardboardOwned);
+        RunUntil(() => worker.transform.position == place, 20);
+        Assert.Null(other.transform.parent);
+    }
+
     [Fact]
     public void PassersByWalkTheirPathsAndThoseWithActionsSitIdleAndWave()
     {
