@@ -129,7 +129,7 @@ public static partial class GameScene
         }
     }
 
-    /// <summary>The four key-hint rows of the HUD and the toast panel.</summary>
+    /// <summary>The four key-hint rows of the HUD and the toast's sound.</summary>
     static void BuildHints()
     {
         notation = Make.Add<NotationSystemManager>("NotationSystem");
@@ -147,8 +147,6 @@ public static partial class GameScene
             hud.rows.Add(row.gameObject);
         }
 
-        hud.toastObject.SetActive(true);
-        Make.Text("ToastText", hud.toastObject.transform);
         toasts.audioSource.clip = Make.Clip("ToastSound");
     }
 }
