@@ -45,7 +45,7 @@ public static partial class GameScene
             .Set("walkClip", Make.Clip("Walk")).Set("woodClip", Make.Clip("WoodWalk"))
             .Set("runClip", Make.Clip("Run")).Set("jumpClip", Make.Clip("Jump"));
         body.AddComponent<PlayerHandsController>();
-        // What the player's rays may hit: everything but itself, so walls and slots stand in front of what lies behind them.
+        // The player's rays hit everything but the player, so a wall or slot hides what lies behind it.
         int interact = Physics.DefaultRaycastLayers & ~LayerMask.GetMask("Player");
         body.AddComponent<PlayerInteractManager>()
             .Set("interactLayers", (LayerMask)interact).Set("interactLayersOutline", (LayerMask)interact)
