@@ -16,21 +16,14 @@ public class PlayerTests
         return PlayerBody.instance;
     }
 
-    /// <summary>A closed cardboard box lying on the floor, as the store holds them.</summary>
-    static CardboardScript Box(Vector3 at, string tag = "ItemsBox")
+    /// <summary>A new closed cardboard box from the store's own prefab, lying on the floor.</summary>
+    static CardboardScript Box(Vector3 at)
     {
-        var box = Make.Add<CardboardScript>("Cardboard-0-Prefab(Clone)");
-        box.tag = tag;
-        box.gameObject.layer = LayerMask.NameToLayer("CenterCollectibleItem");
-        box.transform.position = at;
-        box.transform.localScale = new Vector3(0.5f, 0.4f, 0.5f);
-        box.gameObject.AddComponent<BoxCollider>();
-        box.gameObject.AddComponent<Rigidbody>();
-        box.Set("boxAnimation", box.gameObject.AddComponent<Animation>());
-        CustomerAiManager.instance.CardboardOwned.Add(box.gameObject);
+        GameObject box = Object.Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(0), at, Quaternion.identity);
+        CustomerAiManager.instance.CardboardOwned.Add(box);
         // Its lid closes on the first frame.
         Engine.RunSeconds(0.6f);
-        return box;
+        return box.GetComponent<CardboardScript>();
     }
 
     static void LookAndPress(Component target, KeyCode key = KeyCode.E, float distance = 1.5f)
@@ -150,19 +143,19 @@ public class PlayerTests
         Assert.False(player.HandsFull());
         Assert.Null(box.transform.parent);
         Engine.RunSeconds(1);
-        Assert.Equal(0.2f, box.transform.position.y, 2);
+        Assert.InRange(box.transform.position.y, 0.17f, 0.18f);
     }
 
     [Fact]
     public void ItemsGoToTheirOwnHandAndBoxesOnlyFromEmptyHands()
     {
         PlayerBody player = NewStore();
-        CardboardScript item = Box(new Vector3(0, 0.2f, -2), "ToSellObjects");
-        item.gameObject.layer = LayerMask.NameToLayer("RightCollectibleItem");
+        PhoneScript item = GameScene.phone;
         CardboardScript box = Box(new Vector3(2, 0.2f, -2));
 
         LookAndPress(item);
         Assert.Same(player.RightHandsTransform(), item.transform.parent);
+        Assert.True(item.enabled);
         LookAndPress(box);
         Assert.Same(item.gameObject, player.theObjectInHands);
         Assert.Null(box.transform.parent);
@@ -289,7 +282,7 @@ public class PlayerTests
     public void TheTrashTakesOnlyBoxes()
     {
         PlayerBody player = NewStore();
-        CardboardScript item = Box(new Vector3(0, 0.2f, -2), "ToSellObjects");
+        PhoneScript item = GameScene.phone;
 
         LookAndPress(GameScene.trash);
         LookAndPress(item);
