@@ -91,7 +91,8 @@ public static class Play
         away.y = 0;
         away = away.magnitude < 0.01f ? -Vector3.forward : away.normalized;
         float dy = centre.y - cam.position.y;
-        float flat = (float)Math.Sqrt(Math.Max(distance * distance - dy * dy, 0.01f));
+        // At least 0.8 m off, so the player never stands on what it looks down at.
+        float flat = (float)Math.Sqrt(Math.Max(distance * distance - dy * dy, 0.64f));
         body.position = new Vector3(centre.x, body.position.y, centre.z) + away * flat;
         body.rotation = Quaternion.LookRotation(-away);
         float pitch = (float)(-Math.Atan2(dy, flat) * 180 / Math.PI);

@@ -127,6 +127,25 @@ public class PlayerTests
     }
 
     [Fact]
+    public void EAndROnAStorageShelfReachItsSlotAndLabel()
+    {
+        NewStore();
+        GameObject rack = Object.Instantiate(PrefabScriptManager.instance.GetStorageShelfPrefab("StorageShelf-0"), new Vector3(4, 0, 8), Quaternion.Euler(0, 180, 0));
+        rack.GetComponent<StorageShelfScript>().isTheShelfBuilded = true;
+        CardboardScript box = Box(new Vector3(0, 0.2f, -2));
+
+        var slot = rack.GetComponentsInChildren<StorageShelfSlot>()[2];
+        LookAndPress(box);
+        LookAndPress(slot);
+        Assert.Same(box.gameObject, slot.cardboardInSlot);
+
+        var label = slot.imgBanner.GetComponent<ImgBannerScript>();
+        label.SetImage("BigCake-3");
+        LookAndPress(label, KeyCode.R);
+        Assert.Same(label.defaultImg, label.lastItemImg.sprite);
+    }
+
+    [Fact]
     public void EPicksUpABoxAndFThrowsIt()
     {
         PlayerBody player = NewStore();
