@@ -319,6 +319,9 @@ public class PlayerTests
         Engine.RunFrame();
         Assert.Equal(new[] { "Open/Close", null, null, null }, Enumerable.Range(0, 4).Select(Row));
         Assert.Same(hints.E_Button_Icon, Icon(0));
+        Play.LookAt(GameScene.handTruck.transform, 2.5f);
+        Engine.RunFrame();
+        Assert.Equal(new[] { "Use", "Exit", null, null }, Enumerable.Range(0, 4).Select(Row));
 
         CardboardScript box = Box(new Vector3(0, 0.2f, -2));
         LookAndPress(box);
