@@ -145,7 +145,8 @@ public static partial class GameScene
             setPrice.canvasPriceText = Make.Text("PriceText", panel.transform);
             setPrice.icon = Make.Add<Image>("Icon", panel.transform);
             setPrice.profitNumber = Make.Text("Profit", panel.transform);
-            Make.Add<Button>("CloseButton", panel.transform);
+            setPrice.canvasPriceSlider.onValueChanged.AddListener(v => setPrice.ChangeSliderPrice());
+            Make.Button("CloseButton", panel.transform, setPrice.CloseCanvas);
             price.canvasd = panel;
 
             slot.imgBanner = ImgBanner(slotObj.transform, new Vector3(0.2f, -0.15f, 0.33f));

@@ -10,13 +10,17 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public class UnityEvent
+    /// <summary>The listeners of an event; Instantiate gives a clone's event the original's listeners (Engine.Clone).</summary>
+    public abstract class UnityEventBase
     {
-        [NonSerialized] readonly List<UnityAction> listeners = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) => listeners.Add(call);
+        [NonSerialized] internal readonly List<Delegate> listeners = new List<Delegate>();
 
         public void RemoveAllListeners() => listeners.Clear();
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) => listeners.Add(call);
 
         public void Invoke()
         {
@@ -27,13 +31,9 @@ namespace UnityEngine.Events
         }
     }
 
-    public class UnityEvent<T0>
+    public class UnityEvent<T0> : UnityEventBase
     {
-        [NonSerialized] readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-
-        public void RemoveAllListeners() => listeners.Clear();
 
         public void Invoke(T0 arg0)
         {

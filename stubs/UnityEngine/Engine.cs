@@ -414,6 +414,7 @@ namespace UnityEngine
                 if (pair.Key is Component from)
                 {
                     CopyFields(from, pair.Value, map);
+                    CopyListeners(from, pair.Value, map);
                 }
             }
             Transform t = copy.transform;
@@ -433,6 +434,46 @@ namespace UnityEngine
             }
             Activate(copy);
             return original is GameObject ? copy as T : (T)map[original];
+        }
+
+        /// <summary>A cloned control keeps the listeners its scene gave it; those bound to parts of the original, or capturing them, are bound to the clone's parts.</summary>
+        static void CopyListeners(Component from, Object to, Dictionary<Object, Object> map)
+        {
+            foreach (FieldInfo f in from.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(from) is Events.UnityEventBase e && f.GetValue(to) is Events.UnityEventBase copy)
+                {
+                    copy.listeners.AddRange(e.listeners.Select(d => Rebind(d, map)));
+                }
+            }
+        }
+
+        static Delegate Rebind(Delegate d, Dictionary<Object, Object> map)
+        {
+            object target = Retarget(d.Target, map);
+            return ReferenceEquals(target, d.Target) ? d : Delegate.CreateDelegate(d.GetType(), target, d.Method);
+        }
+
+        static object Retarget(object target, Dictionary<Object, Object> map)
+        {
+            if (target is Object o)
+            {
+                return map.TryGetValue(o, out Object mapped) ? mapped : o;
+            }
+            if (target == null || !target.GetType().IsDefined(typeof(CompilerGeneratedAttribute), false))
+            {
+                return target;
+            }
+            object copy = RuntimeHelpers.GetUninitializedObject(target.GetType());
+            bool changed = false;
+            foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                object value = f.GetValue(target);
+                object moved = value is Delegate d ? Rebind(d, map) : Retarget(value, map);
+                changed |= !ReferenceEquals(value, moved);
+                f.SetValue(copy, moved);
+            }
+            return changed ? copy : target;
         }
 
         static GameObject CloneObject(GameObject source, Dictionary<Object, Object> map)

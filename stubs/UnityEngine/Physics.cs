@@ -246,7 +246,7 @@ namespace UnityEngine
             {
                 foreach (var (other, ob, or) in all)
                 {
-                    if (other == trigger || (tr == null && or == null) || (other.isTrigger && now.Contains((other, trigger))))
+                    if (other == trigger || (tr == null && or == null) || tr == or || (other.isTrigger && now.Contains((other, trigger))))
                     {
                         continue;
                     }
