@@ -81,6 +81,7 @@ public class StockingTests
         GameObject slot = Slot(shelf, 0);
         Play.Press(KeyCode.R);
         Assert.True(box.isOpen);
+        Assert.Equal("BigCake-3", box.GetComponentInChildren<UnityEngine.UI.Image>().sprite.name);
 
         Face(slot.transform);
         Play.Click(0);
@@ -125,6 +126,7 @@ public class StockingTests
         Assert.Equal("5/5", Banner(Slot(shelf, 0)).remainingItemText.text);
         Assert.True(box.IsBoxEmpty());
         Assert.False(box.counterTextBox.enabled);
+        Assert.False(box.GetComponentInChildren<UnityEngine.UI.Image>().enabled);
         // The right button fills an empty box with the shelf's item.
         Play.Click(1);
         Assert.Equal("1/5", box.counterTextBox.text);
