@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Stocking the store: the item, box, shelf and storage shelf prefabs and the sprites of
-/// PrefabScriptManager and ImageScriptManager, the phone and a movable decoration. Prefabs stand
-/// with their pivot on the floor; their collider is a back board, with slots and banners in front.
+/// PrefabScriptManager and ImageScriptManager, the phone and a movable decoration. Furniture stands
+/// with its pivot on the floor; its collider is a back board, with slots and banners in front.
 /// </summary>
 public static partial class GameScene
 {
