@@ -4,8 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Stocking the store: the item, box, shelf and storage shelf prefabs and the sprites of
-/// PrefabScriptManager and ImageScriptManager, the phone and a movable decoration. Prefabs stand
-/// with their pivot on the floor; their collider is a back board, with slots and banners in front.
+/// PrefabScriptManager and ImageScriptManager, the phone and a movable decoration. Furniture stands
+/// with its pivot on the floor; its collider is a back board, with slots and banners in front.
 /// </summary>
 public static partial class GameScene
 {
@@ -145,7 +145,8 @@ public static partial class GameScene
             setPrice.canvasPriceText = Make.Text("PriceText", panel.transform);
             setPrice.icon = Make.Add<Image>("Icon", panel.transform);
             setPrice.profitNumber = Make.Text("Profit", panel.transform);
-            Make.Add<Button>("CloseButton", panel.transform);
+            setPrice.canvasPriceSlider.onValueChanged.AddListener(v => setPrice.ChangeSliderPrice());
+            Make.Button("CloseButton", panel.transform, setPrice.CloseCanvas);
             price.canvasd = panel;
 
             slot.imgBanner = ImgBanner(slotObj.transform, new Vector3(0.2f, -0.15f, 0.33f));
