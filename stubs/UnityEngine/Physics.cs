@@ -159,14 +159,24 @@ namespace UnityEngine
     {
         public float motorTorque;
         public float brakeTorque;
-        public float steerAngle;
+        float steer;
+        float spin;
+
+        /// <summary>A non-finite angle is refused, as the engine refuses it; the last one stays.</summary>
+        public float steerAngle
+        {
+            get => steer;
+            set => steer = float.IsFinite(value) ? value : steer;
+        }
+
         public float radius = 0.5f;
         public float rpm;
 
+        /// <summary>The wheel's place, turned by the steering and rolled by its rpm.</summary>
         public void GetWorldPose(out Vector3 pos, out Quaternion quat)
         {
             pos = transform.position;
-            quat = transform.rotation * Quaternion.Euler(0, steerAngle, 0);
+            quat = transform.rotation * Quaternion.Euler(0, steerAngle, 0) * Quaternion.Euler(spin, 0, 0);
         }
 
         /// <summary>Torque pushes the body along its forward axis, brakes slow it, steering turns it; rpm follows the speed.</summary>
@@ -192,6 +202,7 @@ namespace UnityEngine
             }
             body.velocity = car.forward * speed + new Vector3(0, body.velocity.y, 0);
             rpm = speed / (2 * Mathf.PI * radius) * 60f;
+            spin = (spin + rpm * 6f * dt) % 360f;
         }
     }
 
