@@ -174,4 +174,19 @@ public class StreetTests
         Assert.True(manager.playerCamera.activeInHierarchy);
         Assert.False(manager.FreePlayer.activeInHierarchy);
     }
+
+    [Fact]
+    public void LoadingScreenShowsOneOfItsImages()
+    {
+        Play.Start();
+        var loader = Play.Find<RandomImageLoader>();
+        Play.Find<MainMenuManager>().OnClickNewGame();
+        var newGame = Play.Find<NewGameScript>();
+        newGame.nameInput.text = "Street";
+        newGame.PressCreate();
+
+        Engine.RunFrame();
+        Assert.True(loader.gameObject.activeInHierarchy);
+        Assert.Contains(loader.displayImage.sprite, loader.images);
+    }
 }
