@@ -147,6 +147,20 @@ public class StreetTests
     }
 
     [Fact]
+    public void OtherThingsThatFallTakeTheThingsRespawnPose()
+    {
+        var respawn = Start<RespawnManager>();
+        Transform phone = GameScene.phone.transform;
+        phone.position = new Vector3(0, 1, -80);
+        phone.rotation = Quaternion.Euler(0, 0, 90);
+
+        Engine.RunSeconds(2.5f);
+        Assert.Equal(respawn.elseThings.position.x, phone.position.x, 2);
+        Assert.Equal(respawn.elseThings.position.z, phone.position.z, 2);
+        Assert.Equal(respawn.elseThings.rotation, phone.rotation);
+    }
+
+    [Fact]
     public void YSwitchesToTheFreeCameraThatFliesAndGivesXP()
     {
         var manager = Start<TestManager>();
