@@ -57,6 +57,14 @@ public class StockingTests
         Engine.RunFrame();
     }
 
+    /// <summary>A point to look at.</summary>
+    static Transform Spot(Vector3 at)
+    {
+        Transform spot = new GameObject("Spot").transform;
+        spot.position = at;
+        return spot;
+    }
+
     static GameObject Slot(GameObject shelf, int i) => shelf.GetComponent<ShelfScript>().slots[i];
 
     static ShelfBannerPrice Banner(GameObject slot) => slot.GetComponentInChildren<ShelfBannerPrice>();
@@ -282,7 +290,8 @@ public class StockingTests
     {
         NewStore();
         GameObject shelf = Deliver("Shelf-0", new Vector3(10, 0, -10));
-        Face(shelf.transform);
+        // The board above the slots: the slots hide what lies behind them.
+        Face(Spot(new Vector3(10, 1.3f, -10)));
         Input.SetKey(KeyCode.E, true);
         Engine.RunSeconds(0.5f);
         Assert.True(PlayerUI.instance.holdLoading.activeSelf);
@@ -293,8 +302,7 @@ public class StockingTests
         Assert.Same(shelf, PlayerBody.instance.theObjectInHands);
         Assert.True(shelf.GetComponent<PossibilityOfBuildScript>().buildCanvas.activeSelf);
 
-        var spot = new GameObject("Spot").transform;
-        spot.position = new Vector3(12, 0, -11);
+        Transform spot = Spot(new Vector3(12, 0, -11));
         Play.LookAt(spot, 3);
         Input.SetScroll(3);
         Engine.RunSeconds(1);
@@ -334,7 +342,7 @@ public class StockingTests
     }
 
     [Fact]
-    public void ShelvesBoxesAndStorageComeBackThroughContinueAsSaved()
+    public void ShelvesBoxesStorageHandTruckAndTrashComeBackThroughContinueAsSaved()
     {
         NewStore();
         GameObject shelf = Deliver("Shelf-3", new Vector3(10, 0, -10), true);
@@ -354,6 +362,11 @@ public class StockingTests
         TakeBox(Deliver("BigCake-3", new Vector3(12, 0.5f, -4)));
         Face(storage.GetComponent<StorageShelfScript>().Slots[3].transform);
         Play.Press(KeyCode.E);
+        TakeBox(Deliver("SheepTeddy-1", new Vector3(4, 0.5f, -4)));
+        Face(HandTruck.Instance.Slots[2].transform);
+        Play.Press(KeyCode.E);
+        // Pushed aside.
+        GameScene.trash.transform.position = new Vector3(5, 0.5f, 1);
         Application.Quit();
         Engine.RunFrame();
         var saved = JsonUtility.FromJson<DataClass>(System.IO.File.ReadAllText(System.IO.Path.Combine(Play.SaveFolder, "Sweets.ox")));
@@ -382,5 +395,9 @@ public class StockingTests
         Assert.Equal("6/6", stored.counterTextBox.text);
         Assert.False(stored.isOpen);
         Assert.Equal("BigCake-3", storageSlot.imgBanner.GetComponent<ImgBannerScript>().lastItemImg.sprite.name);
+
+        var onTruck = HandTruck.Instance.Slots[2].GetComponent<HandTruckSlot>().cardboardInSlot.GetComponent<CardboardScript>();
+        Assert.Equal("8/8", onTruck.counterTextBox.text);
+        Assert.Equal(new Vector3(5, 0.5f, 1), GameScene.trash.transform.position);
     }
 }
