@@ -54,7 +54,7 @@ public static partial class GameScene
             .Set("takeThrowLayer", (LayerMask)interact)
             .Set("takeCardboard", Make.Clip("TakeCardboard")).Set("throwCardboard", Make.Clip("ThrowCardboard"));
         body.AddComponent<MoveDecorations>()
-            .Set("movable", (LayerMask)interact)
+            .Set("movable", (LayerMask)LayerMask.GetMask("MovableDecoration", "MovableDecorationCantSell"))
             .Set("layerTakeCareWhenBuild", (LayerMask)LayerMask.GetMask("Terrain"))
             .Set("buildEffect", Make.Add<ParticleSystem>("BuildEffect").gameObject)
             .Set("BuildShelfs", Make.Clip("BuildShelfs")).Set("TakeShelf", Make.Clip("TakeShelf"));
