@@ -290,8 +290,7 @@ public class StockingTests
     {
         NewStore();
         GameObject shelf = Deliver("Shelf-0", new Vector3(10, 0, -10));
-        // The board above the slots: the slots hide what lies behind them.
-        Face(Spot(new Vector3(10, 1.3f, -10)));
+        Face(shelf.transform);
         Input.SetKey(KeyCode.E, true);
         Engine.RunSeconds(0.5f);
         Assert.True(PlayerUI.instance.holdLoading.activeSelf);
