@@ -15,12 +15,12 @@ public static partial class GameScene
 
     static partial void BuildCustomers()
     {
-        // Customers come along the street from either side, stop at the door and walk on.
+        // Customers come along the pavement from either side, stop at the store's door and walk on.
         Transform paths = Make.Obj("CustomerPaths").transform;
         customers.Paths = new List<Transform>
         {
-            StreetPath("CustomerPath-0", paths, new Vector3(-16, 0, -12), new Vector3(16, 0, -12)),
-            StreetPath("CustomerPath-1", paths, new Vector3(16, 0, -12), new Vector3(-16, 0, -12)),
+            PavementPath("CustomerPath-0", paths, new Vector3(-16, 0, -6), new Vector3(16, 0, -6)),
+            PavementPath("CustomerPath-1", paths, new Vector3(16, 0, -6), new Vector3(-16, 0, -6)),
         };
         customers.CharactersPrefab = new List<GameObject> { MakeCustomer(0), MakeCustomer(1) };
         customers.spawnTime = 15f;
@@ -37,11 +37,11 @@ public static partial class GameScene
         checker.lvlText = Make.Text("LevelText", levelLock.transform);
     }
 
-    static Transform StreetPath(string name, Transform parent, Vector3 from, Vector3 to)
+    static Transform PavementPath(string name, Transform parent, Vector3 from, Vector3 to)
     {
         Transform path = Make.Add<Path>(name, parent).transform;
         Make.Obj("SpawnPoint", path, from);
-        Make.Obj("FrontOfStoreDoor", path, new Vector3(0, 0, -9));
+        Make.Obj("FrontOfStoreDoor", path, new Vector3(0, 0, -1.5f));
         Make.Obj("EndPoint", path, to);
         return path;
     }
@@ -73,11 +73,12 @@ public static partial class GameScene
         return list;
     }
 
-    /// <summary>The checkout: the counter the player scans at, the queue in front, the table's item points.</summary>
+    /// <summary>The checkout: the counter the player scans at from behind, the queue in front, the table's item points.</summary>
     static void BuildCheckout()
     {
         GameObject counter = casher.gameObject;
-        counter.transform.position = new Vector3(6, 0, 2);
+        counter.transform.position = new Vector3(6, 0, 4);
+        counter.transform.rotation = Quaternion.Euler(0, 90, 0);
         counter.layer = LayerMask.NameToLayer("MovableDecorationCantSell");
         counter.AddComponent<BoxCollider>();
         Buildable(counter);
@@ -163,20 +164,20 @@ public static partial class GameScene
         Make.Button("CloseButton", panel, ui.CloseUI);
     }
 
-    /// <summary>Passers-by on the far pavement; one path has a bench, an idle spot and a wave spot.</summary>
+    /// <summary>Passers-by on the pavement's far side; one path has a bench, an idle spot and a wave spot.</summary>
     static void BuildPopulation()
     {
         Transform root = Make.Add<PopulationAiManager>("PopulationAiManager").transform;
         Transform plain = Make.Add<Path>("PopulationPath-0", root).transform;
-        Make.Obj("Start", plain, new Vector3(-20, 0, -16));
-        Make.Obj("Middle", plain, new Vector3(0, 0, -16));
-        Make.Obj("End", plain, new Vector3(20, 0, -16));
+        Make.Obj("Start", plain, new Vector3(-20, 0, -8));
+        Make.Obj("Middle", plain, new Vector3(0, 0, -8));
+        Make.Obj("End", plain, new Vector3(20, 0, -8));
         Transform actions = Make.Add<Path>("PopulationActionPath-0", root).transform;
-        Make.Obj("Start", actions, new Vector3(20, 0, -17));
-        Make.Obj("SitdownPoint", actions, new Vector3(12, 0, -17));
-        Make.Obj("Idle", actions, new Vector3(4, 0, -17));
-        Make.Obj("Wave", actions, new Vector3(-4, 0, -17));
-        Make.Obj("End", actions, new Vector3(-20, 0, -17));
+        Make.Obj("Start", actions, new Vector3(20, 0, -9));
+        Make.Obj("SitdownPoint", actions, new Vector3(12, 0, -9));
+        Make.Obj("Idle", actions, new Vector3(4, 0, -9));
+        Make.Obj("Wave", actions, new Vector3(-4, 0, -9));
+        Make.Obj("End", actions, new Vector3(-20, 0, -9));
         var characters = new List<GameObject>();
         for (int i = 0; i < 3; i++)
         {

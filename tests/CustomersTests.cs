@@ -22,6 +22,22 @@ public class CustomersTests
         PlayerUI.instance.CloseWelcome();
     }
 
+    /// <summary>A one-slot shelf delivered and placed by the player, its slot stocked as a saved store loads it.</summary>
+    static ShelfSlot StockedShelf(string item, int count, Vector3 at) => StockedShelf("Shelf-2", item, at, count)[0];
+
+    static ShelfSlot[] StockedShelf(string kind, string item, Vector3 at, params int[] counts)
+    {
+        GameObject shelf = UnityEngine.Object.Instantiate(PrefabScriptManager.instance.GetShelfPrefab(kind), at, Quaternion.identity);
+        shelf.GetComponent<ShelfScript>().isTheShelfBuilded = true;
+        CustomerAiManager.instance.AddNewShelfOnArray(shelf);
+        var slots = shelf.GetComponent<ShelfScript>().slots.Select(s => s.GetComponent<ShelfSlot>()).ToArray();
+        for (int i = 0; i < counts.Length; i++)
+        {
+            slots[i].FillItemsInSlot_Save(item, counts[i], item);
+        }
+        return slots;
+    }
+
     /// <summary>A delivered box of that item, loose on the floor (as CarDeliveryEngine leaves it).</summary>
     static GameObject DeliveredBox(string item, Vector3 at)
     {
@@ -41,13 +57,32 @@ public class CustomersTests
     }
 
     [Fact]
+    public void ARestockerFillsShortSlotsFromStorageBinsTheEmptyBoxAndRests()
+    {
+        NewStore("Restock");
+        ShelfSlot[] slots = StockedShelf("Shelf-0", "CatsTeddy-5", new Vector3(-7, 0, 4), 2, 8);
+        GameObject box = UnityEngine.Object.Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(0));
+        box.GetComponent<CardboardScript>().FillCardboardWithSomeItemsOnCreate("CatsTeddy-5");
+        PlacedStorageShelf(new Vector3(-6, 0, 10)).Slots[1].GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_SAVE(box, "CatsTeddy-5");
+        Vector3 place = new Vector3(0, 0, 8);
+        var worker = UnityEngine.Object.Instantiate(GameScene.MakeRestocker(), place, Quaternion.identity).GetComponent<RestockerScript>();
+        worker.relaxPoint = Make.Obj("RestockerPlace", null, place).transform;
+
+        RunUntil(() => worker.theObjectInHands == box, 30);
+        RunUntil(() => slots.All(s => s.IsSlotFull()), 30);
+        RunUntil(() => box == null, 20);
+        Assert.Empty(CustomerAiManager.instance.CardboardOwned);
+        RunUntil(() => worker.transform.position == place, 20);
+    }
+
+    [Fact]
     public void AStorageManagerTakesLooseBoxesToTheSlotLabelledWithTheirItem()
     {
         NewStore("Storage");
-        var slot = PlacedStorageShelf(new Vector3(-6, 0, 8)).Slots[2].GetComponent<StorageShelfSlot>();
+        var slot = PlacedStorageShelf(new Vector3(-6, 0, 10)).Slots[2].GetComponent<StorageShelfSlot>();
         slot.imgBanner.GetComponent<ImgBannerScript>().SetImage("CatsTeddy-5");
-        GameObject box = DeliveredBox("CatsTeddy-5", new Vector3(3, 0.2f, -3));
-        GameObject other = DeliveredBox("SweetCarton-3", new Vector3(-3, 0.2f, -3));
+        GameObject box = DeliveredBox("CatsTeddy-5", new Vector3(2, 0.2f, 6));
+        GameObject other = DeliveredBox("SweetCarton-3", new Vector3(-2, 0.2f, 7));
         Vector3 place = new Vector3(0, 0, 8);
         var worker = UnityEngine.Object.Instantiate(GameScene.MakeStorageManager(), place, Quaternion.identity).GetComponent<StorageManagerScript>();
         worker.relaxPoint = Make.Obj("StorageManagerPlace", null, place).transform;
@@ -57,6 +92,21 @@ public class CustomersTests
         Assert.Equal(new[] { other }, CustomerAiManager.instance.CardboardOwned);
         RunUntil(() => worker.transform.position == place, 20);
         Assert.Null(other.transform.parent);
+    }
+
+    [Fact]
+    public void WithTheStoreClosedCustomersPassByTheDoor()
+    {
+        NewStore("Closed");
+        ShelfSlot slot = StockedShelf("CatsTeddy-5", 10, new Vector3(-7, 0, 4));
+        RunUntil(() => Play.Find<CustomerScript>() != null, 16);
+        var customer = Play.Find<CustomerScript>();
+        Transform path = customer.Path;
+
+        RunUntil(() => !CustomerAiManager.instance.CustomersInTheMap.Contains(customer.gameObject), 20);
+        Assert.True(Vector3.Distance(path.GetChild(path.childCount - 1).position, customer.transform.position) < 0.5f);
+        Assert.Equal(10, slot.GetItemCountInSlot());
+        RunUntil(() => customer == null, 3);
     }
 
     [Fact]
