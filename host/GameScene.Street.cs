@@ -38,7 +38,8 @@ public static partial class GameScene
         respawn.transform.localScale = new Vector3(400, 10, 400);
         respawn.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         respawn.respawnPlace = Make.Obj("PlayerRespawn", null, new Vector3(0, 1, 2)).transform;
-        respawn.handTruckRespawn = Make.Obj("HandTruckRespawn", null, new Vector3(2, 0.5f, 2)).transform;
+        respawn.handTruckRespawn = Make.Obj("HandTruckRespawn", null, new Vector3(-3, 0.5f, 3)).transform;
+        respawn.handTruckRespawn.rotation = Quaternion.Euler(0, 90, 0);
         respawn.elseThings = Make.Obj("ThingsRespawn", null, new Vector3(0, 1, 4)).transform;
 
         BuildEffects();

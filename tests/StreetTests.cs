@@ -147,17 +147,21 @@ public class StreetTests
     }
 
     [Fact]
-    public void OtherThingsThatFallTakeTheThingsRespawnPose()
+    public void TheHandTruckAndOtherThingsThatFallTakeTheirOwnRespawnPoses()
     {
         var respawn = Start<RespawnManager>();
-        Transform phone = GameScene.phone.transform;
+        Transform phone = GameScene.phone.transform, truck = GameScene.handTruck.transform;
         phone.position = new Vector3(0, 1, -80);
         phone.rotation = Quaternion.Euler(0, 0, 90);
+        truck.position = new Vector3(5, 1, -80);
 
         Engine.RunSeconds(2.5f);
         Assert.Equal(respawn.elseThings.position.x, phone.position.x, 2);
         Assert.Equal(respawn.elseThings.position.z, phone.position.z, 2);
         Assert.Equal(respawn.elseThings.rotation, phone.rotation);
+        Assert.Equal(respawn.handTruckRespawn.position.x, truck.position.x, 2);
+        Assert.Equal(respawn.handTruckRespawn.position.z, truck.position.z, 2);
+        Assert.Equal(respawn.handTruckRespawn.rotation, truck.rotation);
     }
 
     [Fact]
