@@ -450,7 +450,8 @@ public class CandyStoreManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores on load and also swaps the ads page buttons to their deactivate state.
+    /// Restores on load: shows the ad, hides the placeholders' children as ActiveSmallAds does, and
+    /// swaps the ads page buttons to their deactivate state.
     /// </summary>
     public void ActiveSmallAdsWasPurchased(int level)
     {
@@ -458,7 +459,7 @@ public class CandyStoreManager : MonoBehaviour
         for (int i = 0; i <= this.currentSmallAdsIndex; i++)
         {
             WorldManagerScript.instance.smallAds.transform.GetChild(i).gameObject.SetActive(true);
-            WorldManagerScript.instance.beforeSmallAds.SetActive(false);
+            UnActiveBeforeSmallAds();
             AdsPageScript.instance.ActiveSmallAdsButton.SetActive(false);
             AdsPageScript.instance.DeActiveSmallAdsButton.SetActive(true);
         }
@@ -525,7 +526,7 @@ public class CandyStoreManager : MonoBehaviour
         for (int i = 0; i <= this.currentBigAdsIndex; i++)
         {
             WorldManagerScript.instance.bigAds.transform.GetChild(i).gameObject.SetActive(true);
-            WorldManagerScript.instance.beforeBigAds.SetActive(false);
+            UnActiveBeforeBigAds();
             AdsPageScript.instance.ActiveBigAdsButton.SetActive(false);
             AdsPageScript.instance.DeActiveBigAdsButton.SetActive(true);
         }

@@ -1,0 +1,290 @@
+using System.Linq;
+using Steamworks;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ComputerTests
+{
+    /// <summary>A new store; the cart is a static list the game keeps across loads, so it starts empty here.</summary>
+    static void NewStore(float money = 200)
+    {
+        Play.Start();
+        ShoppingScript.listOfItemInCard.Clear();
+        Play.NewGame("Sweets");
+        PlayerUI.instance.CloseWelcome();
+        MoneyManager.instance.SetMoney(money);
+    }
+
+    /// <summary>Clicks a button the player sees on the computer screen.</summary>
+    static void Tap(string name)
+    {
+        Button button = Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Single(b => b != null);
+        button.onClick.Invoke();
+        Engine.RunFrame();
+    }
+
+    static bool Shown(string name) => Engine.Objects.Any(o => o.name == name && o.activeInHierarchy);
+
+    static float Money => MoneyManager.instance.GetMoney();
+
+    static bool Achieved(string name) => SteamUserStats.GetAchievement(name, out bool got) && got;
+
+    [Fact]
+    public void EOnTheComputerMovesTheViewToTheScreenAndEAgainGivesMovementBack()
+    {
+        NewStore();
+        PlayerBody player = PlayerBody.instance;
+        Play.LookAt(GameScene.computer.transform);
+        Play.Press(KeyCode.E);
+        Engine.RunSeconds(2);
+        GameObject screenCamera = (GameObject)GameScene.computer.Get("computerCamera");
+        Transform view = ((GameObject)GameScene.computer.Get("viewPoint")).transform;
+        Assert.True(screenCamera.activeSelf);
+        Assert.False(player.playerCamera.GetComponent<Camera>().enabled);
+        Assert.False(player.GetComponent<PlayerMovement>().enabled);
+        Assert.True(Vector3.Distance(view.position, screenCamera.transform.position) < 0.05f);
+
+        Play.Press(KeyCode.E);
+        Engine.RunSeconds(0.5f);
+        Assert.False(screenCamera.activeSelf);
+        Assert.True(player.playerCamera.GetComponent<Camera>().enabled);
+        Assert.True(player.GetComponent<PlayerMovement>().enabled);
+    }
+
+    [Fact]
+    public void EachPageButtonShowsItsPageAndHidesTheOthers()
+    {
+        NewStore();
+        string[] pages = { "Items", "Cart", "Upgrade", "Licenses", "Bank", "Employee", "StoreRating", "StoreCustomize", "Ads", "Home" };
+        foreach (string page in pages)
+        {
+            Tap(page + "Button");
+            Assert.Equal(new[] { page }, pages.Where(p => ((GameObject)GameScene.monitor.Get(p + "Page")).activeSelf));
+        }
+    }
+
+    [Fact]
+    public void UpgradesOpenTheNextLevelForItsPriceAndUnlockTheirAchievements()
+    {
+        NewStore(5000);
+        Tap("UpgradeButton");
+        var page = Play.Find<UpgradePageScript>();
+        Assert.Equal("299.9", page.UpgradeSpaceButtonText.text);
+        Assert.Equal("149.9", page.UpgradeDecorationButtonText.text);
+
+        Tap("SpaceButton");
+        Tap("DecorationButton");
+        Tap("BearButton");
+        Tap("StorageButton");
+
+        Assert.Equal(5000 - 299.9f - 149.9f - 499.9f - 499.9f, Money, 2);
+        Assert.False(Shown("SpaceLevels-0"));
+        Assert.True(Shown("SpaceLevels-1"));
+        Assert.True(Shown("DecorationLevels-0"));
+        Assert.True(Shown("TeddyBearLevels-0"));
+        Assert.False(Shown("StorageLevels-0"));
+        Assert.True(GameScene.candyStore.storageDoors.All(d => d.GetComponent<DoorScript>().enabled));
+        Assert.Equal("599.9", page.UpgradeSpaceButtonText.text);
+        Assert.Equal("799.9", page.UpgradeBearButtonText.text);
+        Assert.Equal(new[] { "UPGRADE_STORE_LVL_1", "UPGRADE_DECORATION_LEVEL_1", "ACTIVE_TEDDY_BEAR", "OPEN_STORAGE" }.Where(Achieved).Count(), 4);
+        Assert.False(Achieved("UPGRADE_DECORATION_LEVEL_3"));
+    }
+
+    [Fact]
+    public void UpgradesAreRefusedWhenMoneyIsShortAndStopAtTheLastLevel()
+    {
+        NewStore(100);
+        Tap("UpgradeButton");
+        Tap("SpaceButton");
+        Assert.Equal(100, Money);
+        Assert.True(Shown("SpaceLevels-0"));
+        Assert.Equal("Not enough money", ToastText());
+
+        MoneyManager.instance.SetMoney(2000);
+        for (int i = 0; i < 4; i++)
+        {
+            Tap("DecorationButton");
+        }
+        Assert.Equal(2000 - 149.9f - 299.9f - 799.9f, Money, 2);
+        Assert.Equal("Max Level", Play.Find<UpgradePageScript>().UpgradeDecorationButtonText.text);
+        Assert.True(Achieved("UPGRADE_DECORATION_LEVEL_3"));
+    }
+
+    [Fact]
+    public void AnAdShowsInPlaceOfItsPlaceholdersUntilCancelled()
+    {
+        NewStore();
+        Tap("AdsButton");
+        Tap("BuySmallAdButton");
+        Tap("BuyBigAdButton");
+        Assert.Equal(100, Money);
+        Assert.True(Shown("SmallAds-0") && Shown("BigAds-0"));
+        Assert.False(Shown("BeforeSmallAds-0") || Shown("BeforeBigAds-1"));
+
+        Tap("CancelSmallAdButton");
+        Assert.False(Shown("SmallAds-0"));
+        Assert.True(Shown("BeforeSmallAds-0") && Shown("BeforeSmallAds-1") && Shown("BuySmallAdButton"));
+        Assert.True(Shown("BigAds-0"));
+    }
+
+    [Fact]
+    public void TheDailyAdFeeIsTakenAndALapsedAdIsCancelledWithAToast()
+    {
+        NewStore();
+        Tap("AdsButton");
+        Tap("BuySmallAdButton");
+        Tap("BuyBigAdButton");
+        // A day is 24 minutes of play; the timers are brought just short of it.
+        GameScene.ads.currentTimeForSmallAds = 23.99f;
+        Engine.RunSeconds(1);
+        Assert.Equal(60, Money, 2);
+        Assert.True(GameScene.ads.currentTimeForSmallAds < 0.1f);
+        Engine.RunSeconds(3);
+
+        GameScene.ads.currentTimeForBigAds = 23.99f;
+        MoneyManager.instance.SetMoney(50);
+        Engine.RunSeconds(1);
+        Assert.Equal(50, Money);
+        // SubMoney's own toast shows; the cancel toast asked for in the same frame is dropped.
+        Assert.Equal("Not enough money", ToastText());
+        Assert.False(Shown("BigAds-0"));
+        Assert.True(Shown("BeforeBigAds-0") && Shown("BuyBigAdButton") && Shown("SmallAds-0"));
+    }
+
+    [Fact]
+    public void ACashBagIsLentOnceAndPaidBackDailyOrAllAtOnce()
+    {
+        NewStore();
+        Tap("BankButton");
+        Tap("CashBag-1");
+        Assert.Equal(400, Money);
+        Tap("CashBag-2");
+        Assert.Equal(400, Money);
+        Assert.Equal("You already have a Cash Bag!", ToastText());
+
+        GameScene.bank.time = 23.99f;
+        Engine.RunSeconds(1);
+        Assert.Equal(380, Money);
+        Assert.Equal("180", GameScene.bank.remainingCashBagUI.text);
+
+        Tap("PayAllButton");
+        Assert.Equal(200, Money);
+        Assert.False(GameScene.bank.isHaveBag);
+        Assert.Equal("0", GameScene.bank.remainingCashBagUI.text);
+    }
+
+    [Fact]
+    public void AnInstalmentWaitsWhileMoneyIsAtTheFloorAndPayAllNeedsTheWholeRest()
+    {
+        NewStore();
+        Tap("BankButton");
+        Tap("CashBag-0");
+        MoneyManager.instance.SetMoney(50);
+        GameScene.bank.time = 23.99f;
+        Engine.RunSeconds(1);
+        Assert.Equal(50, Money);
+        Assert.Equal(50, GameScene.bank.remainingAmount);
+
+        MoneyManager.instance.SetMoney(40);
+        Tap("PayAllButton");
+        Assert.Equal(40, Money);
+        Assert.True(GameScene.bank.isHaveBag);
+    }
+
+    [Fact]
+    public void HiredStaffStandInTheStoreUntilFired()
+    {
+        NewStore(1000);
+        Tap("EmployeeButton");
+        Tap("HireCashierButton");
+        Tap("HireReStockerButton-1");
+        Tap("HireStorageManagerButton-0");
+        Assert.Equal(1000 - 100 - 150 - 100, Money, 2);
+        Assert.True(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
+        GameObject restocker = GameScene.employees.currentRestockersInMap[1];
+        Assert.Equal(GameScene.employees.RestockerPos[1].position, restocker.transform.position);
+        Assert.NotNull(GameScene.employees.currentStorageManagerInMap[0]);
+        Assert.True(Shown("FireReStockerButton-1") && !Shown("HireReStockerButton-1"));
+
+        Tap("FireCashierButton");
+        Tap("FireReStockerButton-1");
+        Assert.False(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
+        Assert.True(restocker == null);
+        Assert.True(Shown("HireReStockerButton-1") && Shown("HireCashierButton"));
+    }
+
+    [Fact]
+    public void WagesArePaidDailyAndAWorkerLeavesWhenTheyCannotBe()
+    {
+        NewStore(1000);
+        Tap("EmployeeButton");
+        Tap("HireCashierButton");
+        Tap("HireReStockerButton-0");
+        Assert.Equal(750, Money, 2);
+
+        GameScene.employeePage.cashierTimeForCost = 23.99f;
+        Engine.RunSeconds(1);
+        Assert.Equal(650, Money, 2);
+        Assert.Equal("The daily amount has been paid to the cashier", ToastText());
+        Engine.RunSeconds(3);
+
+        MoneyManager.instance.SetMoney(100);
+        GameScene.employees.currentRestockersInMap[0].GetComponent<RestockerScript>().currentTime = 23.99f;
+        Engine.RunSeconds(3);
+        Assert.Equal(100, Money);
+        Assert.True(GameScene.employees.currentRestockersInMap[0] == null);
+        Assert.True(Shown("HireReStockerButton-0"));
+        Assert.Equal("Not enough money", ToastText());
+    }
+
+    [Fact]
+    public void UpgradesAdsLoanStaffAndPricesComeBackThroughContinue()
+    {
+        NewStore(3000);
+        foreach (string button in new[] { "SpaceButton", "DecorationButton", "BearButton", "StorageButton" })
+        {
+            Tap("UpgradeButton");
+            Tap(button);
+        }
+        Tap("AdsButton");
+        Tap("BuySmallAdButton");
+        GameScene.ads.currentTimeForSmallAds = 5;
+        Tap("BankButton");
+        Tap("CashBag-2");
+        Tap("EmployeeButton");
+        Tap("HireCashierButton");
+        Tap("HireReStockerButton-1");
+        Tap("HireStorageManagerButton-0");
+        PrefabScriptManager.instance.SetItemPrice("CatsTeddy-5", 9.5f);
+        SaveLoadSystem.instance.Save();
+
+        Play.Restart();
+        Play.Continue("Sweets");
+        Assert.Equal(3000 - 299.9f - 149.9f - 499.9f - 499.9f - 40 + 500 - 350, Money, 1);
+        Assert.False(Shown("SpaceLevels-0") || Shown("StorageLevels-0"));
+        Assert.True(Shown("DecorationLevels-0") && Shown("TeddyBearLevels-0"));
+        Assert.True(GameScene.candyStore.storageDoors.All(d => d.GetComponent<DoorScript>().enabled));
+        Assert.True(Shown("SmallAds-0") && !Shown("BeforeSmallAds-0"));
+        Assert.Equal(5, GameScene.ads.currentTimeForSmallAds, 1);
+        Assert.Equal(500, GameScene.bank.remainingAmount);
+        Assert.Equal("500", GameScene.bank.remainingCashBagUI.text);
+        Assert.True(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
+        Assert.Equal(GameScene.employees.RestockerPos[1].position, GameScene.employees.currentRestockersInMap[1].transform.position);
+        Assert.True(GameScene.employees.currentRestockersInMap[0] == null);
+        Assert.NotNull(GameScene.employees.currentStorageManagerInMap[0]);
+        Assert.Equal(9.5f, PrefabScriptManager.instance.GetItemPrice("CatsTeddy-5"));
+
+        // The loaded ad, once cancelled, gives its place back to the placeholders.
+        Tap("AdsButton");
+        Tap("CancelSmallAdButton");
+        Assert.True(Shown("BeforeSmallAds-0") && Shown("BeforeSmallAds-1") && !Shown("SmallAds-0"));
+    }
+
+    static string ToastText()
+    {
+        Engine.RunFrame();
+        return GameScene.hud.toastObject.GetComponentInChildren<TMP_Text>(true).text;
+    }
+}
