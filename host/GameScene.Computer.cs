@@ -256,6 +256,9 @@ public static partial class GameScene
         car.AddComponent<BoxCollider>();
         var engine = car.AddComponent<CarDeliveryEngine>();
         engine.whereCarWillStop = 2;
+        // The truck starts on point 0 heading for point 1; aiming at the point it stands on
+        // would steer by 0/0.
+        engine.Set("targetPointIndex", 1);
         engine.maxSpeed = 30;
         engine.wheel_FR_Collider = Make.Add<WheelCollider>("Wheel_FR", car.transform);
         engine.wheel_FL_Collider = Make.Add<WheelCollider>("Wheel_FL", car.transform);

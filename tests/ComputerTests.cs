@@ -65,6 +65,147 @@ public class ComputerTests
         }
     }
 
+    static ItemUIPrefabScript[] Grid() =>
+        Play.Find<ShoppingScript>().gridItems.GetComponentsInChildren<ItemUIPrefabScript>();
+
+    static void AddToCart(string id) => Grid().Single(e => e.id == id).AddToCard();
+
+    static CartUIItemPrefab[] CartRows() => Play.Find<CartScript>().itemsInCard.GetComponentsInChildren<CartUIItemPrefab>(true);
+
+    [Fact]
+    public void TheShopListsItsCategoriesAndTheCartPaysAndSendsTheOrder()
+    {
+        NewStore(500);
+        TutorialManager.instance.indexTutorialToCheck = 2;
+        Tap("ItemsButton");
+        Assert.Equal(new[] { "FruitsVTeddy-2-Prefab", "CircleTeddy-0-Prefab", "CatsTeddy-5-Prefab" }, Grid().Select(e => e.id));
+        ItemUIPrefabScript apple = Grid()[0];
+        Assert.Equal(("FruitsVTeddy-2", "Red apple", "8", "26.6"), (apple.itemImage.sprite.name, apple.itemName.text, apple.itemsCountInCardboard.text, apple.price.text));
+        Tap("CandyButton");
+        Assert.Equal(new[] { "CandyBucket-1-Prefab", "SweetCarton-3-Prefab", "SweetCarton-13-Prefab" }, Grid().Select(e => e.id));
+        Tap("CakeButton");
+        Assert.Equal(new[] { "CakeVCandy-3-Prefab" }, Grid().Select(e => e.id));
+        Tap("StorageShelvesButton");
+        Assert.Equal(("StorageShelf-0-Prefab", "Storage shelf", "1", "79.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
+        Tap("ShelvesButton");
+        Assert.Equal(6, Grid().Length);
+        AddToCart("Shelf-0-Prefab");
+        AddToCart("Shelf-5-Prefab");
+        Tap("ToysButton");
+        AddToCart("FruitsVTeddy-2-Prefab");
+        Engine.RunFrame();
+        Assert.Equal("3", Play.Find<ShoppingScript>().ItemsInCart.text);
+
+        Tap("GoToCartButton");
+        Assert.Equal(new[] { "Metal shelf", "Double-sided shelf", "Red apple" }, CartRows().Select(r => r.itemName.text));
+        Assert.Equal("436.4", Play.Find<CartScript>().totalPrice.text);
+        CartRows()[1].RemoveItem();
+        Engine.RunFrame();
+        Assert.Equal(2, CartRows().Length);
+        Assert.Equal("86.5", Play.Find<CartScript>().totalPrice.text);
+
+        Tap("DoneButton");
+        Assert.Equal(500 - 86.5f, Money, 2);
+        Assert.Empty(CartRows());
+        Assert.Equal("0.0", Play.Find<CartScript>().totalPrice.text);
+        Assert.Single(Engine.Objects, o => o.name == "DeliveryCar(Clone)");
+        Assert.Equal(3, TutorialManager.instance.indexTutorialToCheck);
+        Assert.Equal("Wait seconds for the goods delivery vehicle to arrive", GameScene.hud.tutorialObject.GetComponentInChildren<TMP_Text>(true).text);
+    }
+
+    [Fact]
+    public void DoneIsRefusedWithAToastWhenMoneyIsShortAndAShelfBannerAddsItsItemToTheCart()
+    {
+        NewStore(50);
+        GameObject shelf = Object.Instantiate(PrefabScriptManager.instance.GetShelfPrefab("Shelf-0"), new Vector3(3, 0, -2), Quaternion.identity);
+        ImgBannerScript banner = shelf.GetComponentsInChildren<ImgBannerScript>().Last();
+        banner.SetImage("CatsTeddy-5");
+        Engine.RunFrame();
+        Play.LookAt(banner.transform);
+        Play.Click(0);
+        Assert.Equal(new[] { "CatsTeddy-5" }, ShoppingScript.listOfItemInCard);
+        Assert.Equal("Cat", CartRows().Single().itemName.text);
+        Assert.Equal("38.2", Play.Find<CartScript>().totalPrice.text);
+
+        Play.Click(0);
+        Tap("CartButton");
+        Tap("DoneButton");
+        Assert.Equal(50, Money);
+        Assert.Equal("Not enough money", ToastText());
+        Assert.Equal(2, CartRows().Length);
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "DeliveryCar(Clone)");
+    }
+
+    [Fact]
+    public void TheTruckUnloadsEachOrderedBoxAndFixtureAtTheFreePlaces()
+    {
+        NewStore(1000);
+        TutorialManager.instance.indexTutorialToCheck = 3;
+        Tap("ItemsButton");
+        AddToCart("FruitsVTeddy-2-Prefab");
+        AddToCart("CatsTeddy-5-Prefab");
+        Tap("ShelvesButton");
+        AddToCart("Shelf-3-Prefab");
+        Tap("StorageShelvesButton");
+        AddToCart("StorageShelf-0-Prefab");
+        Tap("GoToCartButton");
+        Tap("DoneButton");
+
+        Engine.RunSeconds(15);
+        var boxes = CustomerAiManager.instance.CardboardOwned.Select(b => b.GetComponent<CardboardScript>()).ToArray();
+        Assert.Equal(new[] { ("FruitsVTeddy-2", 8), ("CatsTeddy-5", 10) }, boxes.Select(b => (b.GetCurrentItemID_SAVE(), b.GetCountItem_SAVE())));
+        Transform places = (Transform)GameScene.delivery.Get("CardboardPlace");
+        Assert.Equal(places.GetChild(1).position.x, boxes[1].transform.position.x, 2);
+        Assert.Equal("Shelf-3-Prefab(Clone)", CustomerAiManager.instance.ShelvesOwned.Single().name);
+        Assert.Equal("StorageShelf-0-Prefab(Clone)", CustomerAiManager.instance.StorageShelvesOwned.Single().name);
+        Assert.Equal(2, Stat("count_order_cardboard"));
+        Assert.Equal(2, Stat("count_order_shelves"));
+        Assert.Equal(4, TutorialManager.instance.indexTutorialToCheck);
+
+        Engine.RunSeconds(15);
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "DeliveryCar(Clone)");
+    }
+
+    static int Stat(string name) => SteamUserStats.GetStat(name, out int value) ? value : 0;
+
+    [Fact]
+    public void ALicenceWhoseLevelIsReachedCanBeBoughtAndOpensItsItemsInTheShop()
+    {
+        NewStore(150);
+        LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
+        Tap("LicensesButton");
+        LicensItemScript[] cards = Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>();
+        Assert.Equal(27, cards.Length);
+        Assert.Equal(("3", "119.9", true), (cards[0].levelWillOpenText.text, cards[0].priceButtonText.text, cards[0].btn.GetComponent<Button>().interactable));
+        Assert.Equal(("7", "Locked", false), (cards[1].levelWillOpenText.text, cards[1].priceButtonText.text, cards[1].btn.GetComponent<Button>().interactable));
+
+        cards[0].PressBuyButton();
+        Assert.Equal(150 - 119.9f, Money, 2);
+        Assert.Equal("Opened", cards[0].priceButtonText.text);
+        Assert.Contains("CandyBucket-0", LevelManagerScript.instance.licensesOpened);
+        Tap("ItemsButton");
+        Assert.Contains(Grid(), e => e.id == "CatsTeddy-8-Prefab");
+        Tap("CandyButton");
+        Assert.Contains(Grid(), e => e.id == "CandyBucket-0-Prefab");
+
+        Tap("LicensesButton");
+        cards = Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>();
+        Assert.Equal(27, cards.Length);
+        Assert.Equal(("Opened", false), (cards[0].priceButtonText.text, cards[0].btn.GetComponent<Button>().interactable));
+    }
+
+    [Fact]
+    public void ALicenceIsRefusedWhenMoneyIsShort()
+    {
+        NewStore(100);
+        LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
+        Tap("LicensesButton");
+        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
+        Assert.Equal(100, Money);
+        Assert.DoesNotContain("CandyBucket-0", LevelManagerScript.instance.licensesOpened);
+        Assert.Equal("Not enough money", ToastText());
+    }
+
     [Fact]
     public void UpgradesOpenTheNextLevelForItsPriceAndUnlockTheirAchievements()
     {
@@ -257,12 +398,15 @@ public class ComputerTests
         Tap("HireCashierButton");
         Tap("HireReStockerButton-1");
         Tap("HireStorageManagerButton-0");
+        LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
+        Tap("LicensesButton");
+        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
         PrefabScriptManager.instance.SetItemPrice("CatsTeddy-5", 9.5f);
         SaveLoadSystem.instance.Save();
 
         Play.Restart();
         Play.Continue("Sweets");
-        Assert.Equal(3000 - 299.9f - 149.9f - 499.9f - 499.9f - 40 + 500 - 350, Money, 1);
+        Assert.Equal(3000 - 299.9f - 149.9f - 499.9f - 499.9f - 40 + 500 - 350 - 119.9f, Money, 1);
         Assert.False(Shown("SpaceLevels-0") || Shown("StorageLevels-0"));
         Assert.True(Shown("DecorationLevels-0") && Shown("TeddyBearLevels-0"));
         Assert.True(GameScene.candyStore.storageDoors.All(d => d.GetComponent<DoorScript>().enabled));
@@ -275,6 +419,8 @@ public class ComputerTests
         Assert.True(GameScene.employees.currentRestockersInMap[0] == null);
         Assert.NotNull(GameScene.employees.currentStorageManagerInMap[0]);
         Assert.Equal(9.5f, PrefabScriptManager.instance.GetItemPrice("CatsTeddy-5"));
+        Tap("ItemsButton");
+        Assert.Contains(Grid(), e => e.id == "CatsTeddy-8-Prefab");
 
         // The loaded ad, once cancelled, gives its place back to the placeholders.
         Tap("AdsButton");
