@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The computer by the checkout: its view point and camera, the monitor with its ten pages (home,
+/// The computer on the store's desk: its view point and camera, the monitor with its ten pages (home,
 /// shop, cart, upgrades, licences, bank, staff, rating, customise, ads), the store's upgrade levels,
 /// the ad boards, the staff places and the delivery truck with its path and unloading places.
 /// </summary>
@@ -34,16 +34,16 @@ public static partial class GameScene
         Transform menu = Make.Obj("Menu", screen).transform;
         // The cart page starts shown under the home page, so CartScript's Start sets its instance
         // for the shelf banners before the computer is ever opened.
-        GameObject cart = Page("CartPage", screen, true);
-        GameObject items = Page("ItemsPage", screen, false);
-        GameObject upgrade = Page("UpgradePage", screen, false);
-        GameObject licenses = Page("LicensesPage", screen, false);
-        GameObject bankPage = Page("BankPage", screen, false);
-        GameObject staff = Page("EmployeePage", screen, false);
-        GameObject rating = Page("StoreRatingPage", screen, false);
-        customizePage = Page("StoreCustomizePage", screen, false);
-        GameObject adsPage = Page("AdsPage", screen, false);
-        homePage = Page("HomePage", screen, true);
+        GameObject cart = Make.Obj("CartPage", screen, true);
+        GameObject items = Make.Obj("ItemsPage", screen, false);
+        GameObject upgrade = Make.Obj("UpgradePage", screen, false);
+        GameObject licenses = Make.Obj("LicensesPage", screen, false);
+        GameObject bankPage = Make.Obj("BankPage", screen, false);
+        GameObject staff = Make.Obj("EmployeePage", screen, false);
+        GameObject rating = Make.Obj("StoreRatingPage", screen, false);
+        customizePage = Make.Obj("StoreCustomizePage", screen, false);
+        GameObject adsPage = Make.Obj("AdsPage", screen, false);
+        homePage = Make.Obj("HomePage", screen, true);
         monitor.Set("HomePage", homePage).Set("ItemsPage", items).Set("CartPage", cart).Set("UpgradePage", upgrade)
             .Set("LicensesPage", licenses).Set("BankPage", bankPage).Set("EmployeePage", staff)
             .Set("StoreRatingPage", rating).Set("StoreCustomizePage", customizePage).Set("AdsPage", adsPage);
@@ -65,13 +65,6 @@ public static partial class GameScene
         BuildBank(bankPage.transform);
         BuildStaff(staff.transform);
         BuildDelivery();
-    }
-
-    static GameObject Page(string name, Transform screen, bool shown)
-    {
-        GameObject page = Make.Obj(name, screen, shown);
-        Make.Text("Title", page.transform, name);
-        return page;
     }
 
     static void BuildShop(Transform items, Transform cartPage)
@@ -144,10 +137,10 @@ public static partial class GameScene
         // The store's levels: space and storage levels hide a blocking wall each, decoration and
         // teddy bear levels show their pieces; storage level 1 opens the storage doors.
         Transform store = Make.Obj("StoreLevels", null, new Vector3(0, 0, 12)).transform;
-        GameObject space = Levels("SpaceLevels", store, 8, true);
-        GameObject decorations = Levels("DecorationLevels", store, 3, false);
-        GameObject bear = Levels("TeddyBearLevels", store, 2, false);
-        GameObject storage = Levels("StorageLevels", store, 6, true);
+        GameObject space = Group("SpaceLevels", store, 8, true);
+        GameObject decorations = Group("DecorationLevels", store, 3, false);
+        GameObject bear = Group("TeddyBearLevels", store, 2, false);
+        GameObject storage = Group("StorageLevels", store, 6, true);
         var doors = new List<GameObject>();
         for (int i = 0; i < 2; i++)
         {
@@ -178,7 +171,7 @@ public static partial class GameScene
         return b.gameObject;
     }
 
-    static GameObject Levels(string name, Transform parent, int count, bool shown)
+    static GameObject Group(string name, Transform parent, int count, bool shown)
     {
         GameObject levels = Make.Obj(name, parent);
         for (int i = 0; i < count; i++)
@@ -197,10 +190,10 @@ public static partial class GameScene
 
         // The ad boards by the street: placeholders shown until an ad is bought.
         Transform boards = Make.Obj("AdBoards", null, new Vector3(0, 0, -18)).transform;
-        world.beforeSmallAds = Levels("BeforeSmallAds", boards, 2, true);
-        world.smallAds = Levels("SmallAds", boards, 1, false);
-        world.beforeBigAds = Levels("BeforeBigAds", boards, 2, true);
-        world.bigAds = Levels("BigAds", boards, 1, false);
+        world.beforeSmallAds = Group("BeforeSmallAds", boards, 2, true);
+        world.smallAds = Group("SmallAds", boards, 1, false);
+        world.beforeBigAds = Group("BeforeBigAds", boards, 2, true);
+        world.bigAds = Group("BigAds", boards, 1, false);
     }
 
     static void BuildBank(Transform page)

@@ -371,12 +371,14 @@ public class ComputerTests
         Assert.Equal("The daily amount has been paid to the cashier", ToastText());
         Engine.RunSeconds(3);
 
-        MoneyManager.instance.SetMoney(100);
+        MoneyManager.instance.SetMoney(50);
+        GameScene.employeePage.cashierTimeForCost = 23.99f;
         GameScene.employees.currentRestockersInMap[0].GetComponent<RestockerScript>().currentTime = 23.99f;
-        Engine.RunSeconds(3);
-        Assert.Equal(100, Money);
+        Engine.RunSeconds(1);
+        Assert.Equal(50, Money);
+        Assert.False(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
         Assert.True(GameScene.employees.currentRestockersInMap[0] == null);
-        Assert.True(Shown("HireReStockerButton-0"));
+        Assert.True(Shown("HireReStockerButton-0") && Shown("HireCashierButton"));
         Assert.Equal("Not enough money", ToastText());
     }
 
