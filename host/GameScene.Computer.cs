@@ -214,8 +214,8 @@ public static partial class GameScene
         employeePage.CashierEmployeeObject = cashier;
         employeePage.CashierEmploymentBtn = Make.Button("HireCashierButton", page, employeePage.EmploymentCashier).gameObject;
         employeePage.CashierFiringBtn = Hidden(Make.Button("FireCashierButton", page, employeePage.FiringCashier));
-        employeePage.ReStockerEmployeeObjectPrefab = Worker<RestockerScript>("ReStocker");
-        employeePage.StorageManagerEmployeeObjectPrefab = Worker<StorageManagerScript>("StorageManager");
+        employeePage.ReStockerEmployeeObjectPrefab = StaffPrefab<RestockerScript>("ReStocker");
+        employeePage.StorageManagerEmployeeObjectPrefab = StaffPrefab<StorageManagerScript>("StorageManager");
 
         Transform places = Make.Obj("StaffPlaces", null, new Vector3(-6, 0, 8)).transform;
         for (int i = 0; i < 2; i++)
@@ -233,7 +233,7 @@ public static partial class GameScene
     }
 
     /// <summary>A staff prefab with what hiring, firing and saving reach; its work comes with the customers.</summary>
-    static GameObject Worker<T>(string name) where T : Component
+    static GameObject StaffPrefab<T>(string name) where T : Component
     {
         GameObject worker = Engine.MakePrefab(Make.Obj(name));
         worker.AddComponent<UnityEngine.AI.NavMeshAgent>();
