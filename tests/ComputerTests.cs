@@ -7,14 +7,24 @@ using Xunit;
 
 public class ComputerTests
 {
-    /// <summary>A new store; the cart is a static list the game keeps across loads, so it starts empty here.</summary>
-    static void NewStore(float money = 200)
+    /// <summary>A new store, the player at the computer; the cart is a static list the game keeps across loads, so it starts empty here.</summary>
+    static void NewStore(float money = 200, bool atComputer = true)
     {
         Play.Start();
         ShoppingScript.listOfItemInCard.Clear();
         Play.NewGame("Sweets");
         PlayerUI.instance.CloseWelcome();
         MoneyManager.instance.SetMoney(money);
+        if (atComputer)
+        {
+            UseComputer();
+        }
+    }
+
+    static void UseComputer()
+    {
+        Play.LookAt(GameScene.computer.transform);
+        Play.Press(KeyCode.E);
     }
 
     /// <summary>Clicks a button the player sees on the computer screen.</summary>
@@ -34,10 +44,9 @@ public class ComputerTests
     [Fact]
     public void EOnTheComputerMovesTheViewToTheScreenAndEAgainGivesMovementBack()
     {
-        NewStore();
+        NewStore(200, false);
         PlayerBody player = PlayerBody.instance;
-        Play.LookAt(GameScene.computer.transform);
-        Play.Press(KeyCode.E);
+        UseComputer();
         Engine.RunSeconds(2);
         GameObject screenCamera = (GameObject)GameScene.computer.Get("computerCamera");
         Transform view = ((GameObject)GameScene.computer.Get("viewPoint")).transform;
@@ -116,7 +125,7 @@ public class ComputerTests
     [Fact]
     public void DoneIsRefusedWithAToastWhenMoneyIsShortAndAShelfBannerAddsItsItemToTheCart()
     {
-        NewStore(50);
+        NewStore(50, false);
         GameObject shelf = Object.Instantiate(PrefabScriptManager.instance.GetShelfPrefab("Shelf-0"), new Vector3(3, 0, -2), Quaternion.identity);
         ImgBannerScript banner = shelf.GetComponentsInChildren<ImgBannerScript>().Last();
         banner.SetImage("CatsTeddy-5");
@@ -408,6 +417,7 @@ public class ComputerTests
 
         Play.Restart();
         Play.Continue("Sweets");
+        UseComputer();
         Assert.Equal(3000 - 299.9f - 149.9f - 499.9f - 499.9f - 40 + 500 - 350 - 119.9f, Money, 1);
         Assert.False(Shown("SpaceLevels-0") || Shown("StorageLevels-0"));
         Assert.True(Shown("DecorationLevels-0") && Shown("TeddyBearLevels-0"));
