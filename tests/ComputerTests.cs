@@ -130,6 +130,7 @@ public class ComputerTests
         ImgBannerScript banner = shelf.GetComponentsInChildren<ImgBannerScript>().Last();
         banner.SetImage("CatsTeddy-5");
         Engine.RunFrame();
+        PlayerBody.instance.transform.position = new Vector3(3, 1, 1);
         Play.LookAt(banner.transform);
         Play.Click(0);
         Assert.Equal(new[] { "CatsTeddy-5" }, ShoppingScript.listOfItemInCard);
