@@ -128,7 +128,7 @@ public class CandyStoreManager : MonoBehaviour
             // remembered even though the material swap throws.
             foreach (GameObject f in floors)
             {
-                f.GetComponent<Renderer>().material = CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>().Materials[indexFloorMat];
+                f.GetComponent<Renderer>().material = CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>(true).Materials[indexFloorMat];
             }
         }catch { }
 

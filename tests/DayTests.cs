@@ -1,0 +1,337 @@
+using System.IO;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class DayTests
+{
+    static string SaveText(string name) => File.ReadAllText(System.IO.Path.Combine(Play.SaveFolder, name + ".ox"));
+
+    static EscManager Esc => PlayerUI.instance.GetComponent<EscManager>();
+
+    static GameObject EscMenu => (GameObject)Esc.Get("menuEscUI");
+
+    static TMP_Text TimeText => PlayerUI.instance.TimeHeader.GetComponentInChildren<TMP_Text>();
+
+    static ChangeStoreNameBanner NameChanger => CustomizeManager.instance.NameChanger.GetComponent<ChangeStoreNameBanner>();
+
+    static ChangeBannersColor BannerChanger => CustomizeManager.instance.BannerChanger.GetComponent<ChangeBannersColor>();
+
+    static ChangeStoreFloorWallMaterials FloorWalls => CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>(true);
+
+    static Color SwatchColor(GameObject grid, int index) => grid.transform.GetChild(index).GetComponent<ColorNodeScript>().img.color;
+
+    static void PressSwatch(GameObject grid, int index) => grid.transform.GetChild(index).GetComponent<ColorNodeScript>().OnPress();
+
+    static Material FloorMaterial => CandyStoreManager.instance.floors[0].GetComponent<Renderer>().sharedMaterial;
+
+    static Color WallColor => CandyStoreManager.instance.walls[0].GetComponent<Renderer>().sharedMaterial.color;
+
+    /// <summary>The name, size and colour page: a new name, size and the red swatch, applied.</summary>
+    static void RenameStore(string name)
+    {
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        Engine.RunFrame();
+        NameChanger.nameInput.text = name;
+        NameChanger.fontSizeSlider.value = 1.2f;
+        PressSwatch(NameChanger.colorsGrid, 2);
+        NameChanger.ApplyChanges();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+    }
+
+    /// <summary>The floor and wall page: floor material 2 and the blue wall swatch, applied if asked.</summary>
+    static void ChangeFloorAndWalls(bool apply)
+    {
+        Play.Find<StoreCustomizationPage>().ChangeFloorWallsBtn();
+        Engine.RunFrame();
+        FloorWalls.floorMaterialsScroll.GetChild(2).GetComponent<MaterialBtnChanger>().ChangeMaterial(0);
+        FloorWalls.wallColorsScroll.GetChild(4).GetComponent<ColorBtnChanger>().ChnageColor();
+        if (apply)
+        {
+            FloorWalls.ApplyChanges();
+        }
+        CustomizeManager.instance.ExitFromChangeFloorWallsBtn();
+        Engine.RunFrame();
+    }
+
+    [Fact]
+    public void EscapePausesTheGameAndResumeGivesItBack()
+    {
+        Play.Start();
+        Play.NewGame("Pause");
+        AudioSource city = DayAndNightCycle.instance.StreetSounds[0].GetComponent<AudioSource>();
+
+        Play.Press(KeyCode.Escape);
+        float time = DayAndNightCycle.instance.currentTime;
+        Engine.RunFrames(50);
+        Assert.True(EscMenu.activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(time, DayAndNightCycle.instance.currentTime);
+        Assert.False(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
+        Assert.False(PlayerBody.instance.GetComponent<PlayerInteractManager>().enabled);
+        Assert.False(city.isPlaying);
+
+        Esc.OpenSetting();
+        GameObject setting = (GameObject)Esc.Get("setting");
+        Assert.True(setting.activeInHierarchy);
+        Assert.True(setting.GetComponentInParent<SettingsScript>().Get("sensObject") is GameObject sens && sens.activeInHierarchy);
+
+        Play.Press(KeyCode.Escape);
+        Assert.False(EscMenu.activeSelf);
+        Assert.False(setting.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
+        Assert.True(PlayerBody.instance.GetComponent<PlayerInteractManager>().enabled);
+        Assert.True(city.isPlaying);
+        Assert.True(DayAndNightCycle.instance.currentTime > time);
+    }
+
+    [Fact]
+    public void BackToLobbySavesAndContinueBringsTheStoreBack()
+    {
+        Play.Start();
+        Play.NewGame("Back");
+        MoneyManager.instance.SetMoney(900);
+        RenameStore("Back Sweets");
+        ChangeFloorAndWalls(true);
+
+        Play.Press(KeyCode.Escape);
+        Esc.BackToLoppy();
+        Play.WaitForScene("Loppy");
+        Assert.Equal(1, Time.timeScale);
+
+        Play.Continue("Back");
+        Assert.Equal(900 - 150 - 320, MoneyManager.instance.GetMoney());
+        TMP_Text sign = CandyStoreManager.instance.storeName;
+        Assert.Equal("Back Sweets", sign.text);
+        Assert.Equal(1.2f, sign.fontSize, 3);
+        Assert.Equal(Color.red, sign.color);
+        Assert.Equal("Floor-2", FloorMaterial.name);
+        Assert.Equal(Color.blue, WallColor);
+    }
+
+    [Fact]
+    public void ExitSavesAndQuits()
+    {
+        Play.Start();
+        Play.NewGame("Leave");
+        MoneyManager.instance.SetMoney(321);
+
+        Play.Press(KeyCode.Escape);
+        Esc.Exit();
+        Engine.RunFrame();
+
+        Assert.True(Engine.HasQuit);
+        Assert.Contains("\"mny\": 321", SaveText("Leave"));
+    }
+
+    [Fact]
+    public void QuittingTheGameSavesItAndTheSignKeepsItsLook()
+    {
+        Play.Start();
+        Play.NewGame("Quit");
+        RenameStore("Quit Sweets");
+        Application.Quit();
+        Engine.RunFrame();
+
+        Play.Restart();
+        Play.Continue("Quit");
+        Assert.Equal("Quit Sweets", CandyStoreManager.instance.storeName.text);
+        Assert.Equal(50, MoneyManager.instance.GetMoney());
+    }
+
+    [Fact]
+    public void TheClockRunsFromEightAndStopsAtEightPmWithTheSleepAlert()
+    {
+        Play.Start();
+        Play.NewGame("Clock");
+        DayAndNightCycle clock = DayAndNightCycle.instance;
+        TMP_Text computer = (TMP_Text)clock.Get("timeDataInComputer");
+        Light sun = (Light)clock.Get("directionalLight");
+        Assert.Equal("8:00 AM", TimeText.text);
+        Assert.Equal("8:00 AM", computer.text);
+        Assert.False(clock.StreetLights[0].enabled);
+        Assert.True(clock.StreetSounds[0].activeSelf);
+        Assert.True(sun.transform.forward.y < 0);
+
+        Engine.RunSeconds(10);
+        Assert.Equal("8:04 AM", TimeText.text);
+        Assert.Equal("8:04 AM", computer.text);
+
+        clock.currentTime = 19.99f;
+        Engine.RunFrame();
+        Assert.Equal("7:59 PM", TimeText.text);
+        Assert.True(PlayerUI.instance.alertSleepObject.activeSelf);
+        Assert.True(clock.StreetLights[0].enabled);
+        Assert.False(clock.StreetSounds[0].activeSelf);
+        Assert.True(sun.transform.forward.y > 0);
+
+        while (clock.currentTime < 20)
+        {
+            Engine.RunFrame();
+        }
+        float stopped = clock.currentTime;
+        Engine.RunSeconds(5);
+        Assert.Equal("8:00 PM", TimeText.text);
+        Assert.Equal("8:00 PM", computer.text);
+        Assert.Equal(stopped, clock.currentTime);
+    }
+
+    [Fact]
+    public void SleepingInTheBedSavesAndBringsTheNextMorning()
+    {
+        Play.Start();
+        Play.NewGame("Bed");
+        MoneyManager.instance.SetMoney(444);
+        DayAndNightCycle.instance.currentTime = 20.5f;
+        Engine.RunFrame();
+        GameObject fade = (GameObject)Play.Find<BedScript>().Get("fadePanel");
+
+        Play.LookAt(Play.Find<BedScript>().transform);
+        Play.Press(KeyCode.E);
+        Assert.True(fade.activeSelf);
+        Assert.False(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
+        Assert.Contains("\"mny\": 444", SaveText("Bed"));
+
+        Engine.RunSeconds(3.5f);
+        Assert.True(fade.activeSelf);
+        Assert.Equal("8:00 AM", TimeText.text);
+        Engine.RunSeconds(3.5f);
+        Assert.False(fade.activeSelf);
+        Assert.True(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
+        Assert.StartsWith("8:0", TimeText.text);
+        Assert.EndsWith("AM", TimeText.text);
+    }
+
+    [Fact]
+    public void TheSignPreviewsTheNameAndApplyKeepsItWhileLeavingPutsTheOldBack()
+    {
+        Play.Start();
+        Play.NewGame("Sign");
+        TMP_Text sign = CandyStoreManager.instance.storeName;
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        Assert.True(CustomizeManager.instance.ChangeNameBanner.activeSelf);
+        Assert.False(PlayerUI.instance.MoneyHeader.activeSelf);
+        Assert.False(Esc.enabled);
+
+        NameChanger.nameInput.text = "Sugar Town";
+        NameChanger.fontSizeSlider.value = 1.1f;
+        PressSwatch(NameChanger.colorsGrid, 3);
+        Assert.Equal("Sugar Town", sign.text);
+        Assert.Equal(1.1f, sign.fontSize, 3);
+        Assert.Equal(SwatchColor(NameChanger.colorsGrid, 3), sign.color);
+        NameChanger.ApplyChanges();
+        Assert.Equal(50, MoneyManager.instance.GetMoney());
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        Assert.Equal("Sugar Town", sign.text);
+        Assert.True(PlayerUI.instance.MoneyHeader.activeSelf);
+        Assert.True(Esc.enabled);
+
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        NameChanger.nameInput.text = "Never Paid";
+        NameChanger.fontSizeSlider.value = 0.5f;
+        PressSwatch(NameChanger.colorsGrid, 0);
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        Assert.Equal("Sugar Town", sign.text);
+        Assert.Equal(1.1f, sign.fontSize, 3);
+        Assert.Equal(Color.green, sign.color);
+        Assert.Equal(8, NameChanger.colorsGrid.transform.childCount);
+    }
+
+    [Fact]
+    public void BannerColoursPreviewApplyKeepsThemAndResetBringsTheOriginals()
+    {
+        Play.Start();
+        Play.NewGame("Banner");
+        MoneyManager.instance.SetMoney(400);
+        Material primary = CandyStoreManager.instance.primaryMat, secondary = CandyStoreManager.instance.secodaryMat;
+        Color primary0 = primary.color, secondary0 = secondary.color;
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+
+        PressSwatch(BannerChanger.primaryColorGrid, 4);
+        PressSwatch(BannerChanger.secondaryColorGrid, 5);
+        Assert.Equal(Color.blue, primary.color);
+        Assert.Equal(Color.yellow, secondary.color);
+        BannerChanger.ApplayChanges();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        Assert.Equal(150, MoneyManager.instance.GetMoney());
+        Assert.Equal(Color.blue, primary.color);
+        Assert.Equal(Color.yellow, secondary.color);
+
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        BannerChanger.ResetColors();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        Assert.Equal(100, MoneyManager.instance.GetMoney());
+        Assert.Equal(primary0, primary.color);
+        Assert.Equal(secondary0, secondary.color);
+    }
+
+    [Fact]
+    public void FloorAndWallsPreviewApplyKeepsThemAndClosingWithoutApplyRevertsToTheKeptLook()
+    {
+        Play.Start();
+        Play.NewGame("Floor");
+        MoneyManager.instance.SetMoney(500);
+        Play.Find<StoreCustomizationPage>().ChangeFloorWallsBtn();
+        Engine.RunFrame();
+        Assert.Equal(4, FloorWalls.floorMaterialsScroll.childCount);
+        FloorWalls.floorMaterialsScroll.GetChild(1).GetComponent<MaterialBtnChanger>().ChangeMaterial(0);
+        FloorWalls.wallColorsScroll.GetChild(2).GetComponent<ColorBtnChanger>().ChnageColor();
+        Assert.Equal("Floor-1", FloorMaterial.name);
+        Assert.Equal(Color.red, WallColor);
+        FloorWalls.ApplyChanges();
+        CustomizeManager.instance.ExitFromChangeFloorWallsBtn();
+        Assert.Equal(180, MoneyManager.instance.GetMoney());
+        Assert.Equal("Floor-1", FloorMaterial.name);
+        Assert.Equal(Color.red, WallColor);
+
+        ChangeFloorAndWalls(false);
+        Assert.Equal(4, FloorWalls.floorMaterialsScroll.childCount);
+        Assert.Equal(180, MoneyManager.instance.GetMoney());
+        Assert.Equal("Floor-1", FloorMaterial.name);
+        Assert.Equal(Color.red, WallColor);
+    }
+
+    [Fact]
+    public void ApplyingIsRefusedWhenMoneyIsShortAndLeavingRevertsThePreview()
+    {
+        Play.Start();
+        Play.NewGame("Short");
+        MoneyManager.instance.SetMoney(100);
+        TMP_Text sign = CandyStoreManager.instance.storeName;
+        string name = sign.text;
+        Color primary = CandyStoreManager.instance.primaryMat.color;
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        NameChanger.nameInput.text = "Too Dear";
+        PressSwatch(BannerChanger.primaryColorGrid, 2);
+        NameChanger.ApplyChanges();
+        BannerChanger.ApplayChanges();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        ChangeFloorAndWalls(true);
+
+        Assert.Equal(100, MoneyManager.instance.GetMoney());
+        Assert.Equal(name, sign.text);
+        Assert.Equal(primary, CandyStoreManager.instance.primaryMat.color);
+        Assert.Equal("Floor-0", FloorMaterial.name);
+        Assert.Equal(Color.white, WallColor);
+    }
+
+    [Fact]
+    public void AchievementsUnlockOnceAndStatsCountUp()
+    {
+        Play.Start();
+        Play.NewGame("Trophies");
+        SteamAchievements.instance.OpenStorage();
+        SteamAchievements.instance.OpenStorage();
+        SteamAchievements.instance.CountSellItems();
+        SteamAchievements.instance.CountSellItems();
+
+        Steamworks.SteamUserStats.GetAchievement("OPEN_STORAGE", out bool storage);
+        Steamworks.SteamUserStats.GetStat("count_item_sell", out int sold);
+        Assert.True(storage);
+        Assert.Equal(2, sold);
+        Assert.Equal(3, Steamworks.SteamUserStats.storedCount);
+    }
+}
