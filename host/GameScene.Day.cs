@@ -14,9 +14,6 @@ public static partial class GameScene
     public static DayAndNightCycle clock;
     public static BedScript bed;
 
-    /// <summary>The customise page's content; it hangs under the computer's StoreCustomizePage.</summary>
-    public static StoreCustomizationPage customizePage;
-
     static partial void BuildDay()
     {
         BuildPauseMenu();
@@ -153,8 +150,9 @@ public static partial class GameScene
         Make.Button("ApplyButton", floorWalls.transform, floorWalls.ApplyChanges);
         Make.Button("CloseButton", floorPanel.transform, customize.ExitFromChangeFloorWallsBtn);
 
-        customizePage = Make.Add<StoreCustomizationPage>("StoreCustomizeContent");
-        Make.Button("ChangeNameBannerButton", customizePage.transform, customizePage.ChangeNameBannerBtn);
-        Make.Button("ChangeFloorWallsButton", customizePage.transform, customizePage.ChangeFloorWallsBtn);
+        // The computer's customise page.
+        var page = Make.Add<StoreCustomizationPage>("StoreCustomizeContent");
+        Make.Button("ChangeNameBannerButton", page.transform, page.ChangeNameBannerBtn);
+        Make.Button("ChangeFloorWallsButton", page.transform, page.ChangeFloorWallsBtn);
     }
 }

@@ -93,8 +93,13 @@ public class DayTests
     {
         Play.Start();
         Play.NewGame("Back");
-        MoneyManager.instance.SetMoney(900);
+        MoneyManager.instance.SetMoney(1000);
         RenameStore("Back Sweets");
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        PressSwatch(BannerChanger.primaryColorGrid, 4);
+        PressSwatch(BannerChanger.secondaryColorGrid, 1);
+        BannerChanger.ApplayChanges();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
         ChangeFloorAndWalls(true);
 
         Play.Press(KeyCode.Escape);
@@ -103,11 +108,13 @@ public class DayTests
         Assert.Equal(1, Time.timeScale);
 
         Play.Continue("Back");
-        Assert.Equal(900 - 150 - 320, MoneyManager.instance.GetMoney());
+        Assert.Equal(1000 - 150 - 250 - 320, MoneyManager.instance.GetMoney());
         TMP_Text sign = CandyStoreManager.instance.storeName;
         Assert.Equal("Back Sweets", sign.text);
         Assert.Equal(1.2f, sign.fontSize, 3);
         Assert.Equal(Color.red, sign.color);
+        Assert.Equal(Color.blue, CandyStoreManager.instance.primaryMat.color);
+        Assert.Equal(new Color(0, 0, 0), CandyStoreManager.instance.secodaryMat.color);
         Assert.Equal("Floor-2", FloorMaterial.name);
         Assert.Equal(Color.blue, WallColor);
     }
@@ -128,18 +135,23 @@ public class DayTests
     }
 
     [Fact]
-    public void QuittingTheGameSavesItAndTheSignKeepsItsLook()
+    public void QuittingSavesThePlayedStoreAndContinueBringsItBack()
     {
         Play.Start();
         Play.NewGame("Quit");
+        MoneyManager.instance.SetMoney(700);
+        LevelManagerScript.instance.IncreaseXP(3);
+        PrefabScriptManager.instance.SetItemPrice("SweetCarton-4", 12.5f);
         RenameStore("Quit Sweets");
         Application.Quit();
         Engine.RunFrame();
 
         Play.Restart();
         Play.Continue("Quit");
+        Assert.Equal(550, MoneyManager.instance.GetMoney());
+        Assert.Equal(3, LevelManagerScript.instance.GetXP());
+        Assert.Equal(12.5f, PrefabScriptManager.instance.GetItemPrice("SweetCarton-4"));
         Assert.Equal("Quit Sweets", CandyStoreManager.instance.storeName.text);
-        Assert.Equal(50, MoneyManager.instance.GetMoney());
     }
 
     [Fact]
