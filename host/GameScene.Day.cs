@@ -53,7 +53,7 @@ public static partial class GameScene
             sound.transform.position = new Vector3(-30 + 20 * i, 2, -52);
             sound.clip = Make.Clip("CityAmbience");
             sound.loop = true;
-            sound.Play();
+            sound.Play(); // Play On Awake
             clock.StreetSounds.Add(sound.gameObject);
         }
     }
