@@ -19,8 +19,8 @@ public static partial class GameScene
         Transform paths = Make.Obj("CustomerPaths").transform;
         customers.Paths = new List<Transform>
         {
-            PavementPath("CustomerPath-0", paths, new Vector3(-16, 0, -6), new Vector3(16, 0, -6)),
-            PavementPath("CustomerPath-1", paths, new Vector3(16, 0, -6), new Vector3(-16, 0, -6)),
+            PavementPath("CustomerPath-0", paths, new Vector3(-10, 0, -6), new Vector3(10, 0, -6)),
+            PavementPath("CustomerPath-1", paths, new Vector3(10, 0, -6), new Vector3(-10, 0, -6)),
         };
         customers.CharactersPrefab = new List<GameObject> { MakeCustomer(0), MakeCustomer(1) };
         customers.spawnTime = 15f;
@@ -30,8 +30,13 @@ public static partial class GameScene
         BuildVendingUI();
         BuildPopulation();
 
-        // Staff hiring stays locked on the staff page until level 2.
-        GameObject levelLock = Make.Obj("StaffLevelLock", employeePage.transform);
+        // The staff page (the computer's part) hires these workers.
+        employeePage.CashierEmployeeObject = MakeCashier();
+        employeePage.ReStockerEmployeeObjectPrefab = MakeRestocker();
+        employeePage.StorageManagerEmployeeObjectPrefab = MakeStorageManager();
+
+        // An overlay on the staff page until level 2.
+        GameObject levelLock = Make.Obj("StaffLevelLock", employeePage.CashierEmploymentBtn.transform.parent);
         var checker = levelLock.AddComponent<LevelChecker>();
         checker.lvl = 2;
         checker.lvlText = Make.Text("LevelText", levelLock.transform);
@@ -77,7 +82,7 @@ public static partial class GameScene
     static void BuildCheckout()
     {
         GameObject counter = casher.gameObject;
-        counter.transform.position = new Vector3(6, 0, 4);
+        counter.transform.position = new Vector3(6, 0, 8);
         counter.transform.rotation = Quaternion.Euler(0, 90, 0);
         counter.layer = LayerMask.NameToLayer("MovableDecorationCantSell");
         counter.AddComponent<BoxCollider>();
@@ -169,15 +174,15 @@ public static partial class GameScene
     {
         Transform root = Make.Add<PopulationAiManager>("PopulationAiManager").transform;
         Transform plain = Make.Add<Path>("PopulationPath-0", root).transform;
-        Make.Obj("Start", plain, new Vector3(-20, 0, -8));
+        Make.Obj("Start", plain, new Vector3(-12, 0, -8));
         Make.Obj("Middle", plain, new Vector3(0, 0, -8));
-        Make.Obj("End", plain, new Vector3(20, 0, -8));
+        Make.Obj("End", plain, new Vector3(12, 0, -8));
         Transform actions = Make.Add<Path>("PopulationActionPath-0", root).transform;
-        Make.Obj("Start", actions, new Vector3(20, 0, -9));
-        Make.Obj("SitdownPoint", actions, new Vector3(12, 0, -9));
-        Make.Obj("Idle", actions, new Vector3(4, 0, -9));
-        Make.Obj("Wave", actions, new Vector3(-4, 0, -9));
-        Make.Obj("End", actions, new Vector3(-20, 0, -9));
+        Make.Obj("Start", actions, new Vector3(12, 0, -9));
+        Make.Obj("SitdownPoint", actions, new Vector3(8, 0, -9));
+        Make.Obj("Idle", actions, new Vector3(3, 0, -9));
+        Make.Obj("Wave", actions, new Vector3(-2, 0, -9));
+        Make.Obj("End", actions, new Vector3(-12, 0, -9));
         var characters = new List<GameObject>();
         for (int i = 0; i < 3; i++)
         {
