@@ -38,6 +38,11 @@ public class StreetTests
         Assert.True(Vector3.Distance(car.transform.position, car.path.GetChild(0).position) < 3);
         Assert.True(body.velocity.magnitude > 0);
         Assert.True(sounds.StartEngineCar.isPlaying);
+
+        Assert.DoesNotContain(sounds.carLights, l => l.enabled);
+        DayAndNightCycle.instance.currentTime = 21;
+        Engine.RunFrame();
+        Assert.All(sounds.carLights, l => Assert.True(l.enabled));
     }
 
     [Fact]
@@ -165,7 +170,7 @@ public class StreetTests
     }
 
     [Fact]
-    public void YSwitchesToTheFreeCameraThatFliesAndGivesXP()
+    public void YSwitchesToTheFreeCameraThatFliesAndWhoseKeysChangeTheStoreLevelsAndGiveXP()
     {
         var manager = Start<TestManager>();
         Play.Press(KeyCode.Y);
@@ -186,6 +191,21 @@ public class StreetTests
         Play.Press(KeyCode.L);
         Assert.Equal(2, LevelManagerScript.instance.GetLevel());
         Assert.Equal(50 - 6, LevelManagerScript.instance.GetXP());
+
+        CandyStoreManager store = CandyStoreManager.instance;
+        Transform space = ((GameObject)store.Get("storSpaceLevel")).transform, decorations = ((GameObject)store.Get("storDecorationsLevel")).transform;
+        Play.Press(KeyCode.M);
+        Play.Press(KeyCode.K);
+        Assert.Equal(0, store.GetCurrentSpaceLevel());
+        Assert.Equal(0, store.GetCurrentDecorationLevel());
+        Assert.False(space.GetChild(0).gameObject.activeSelf);
+        Assert.True(decorations.GetChild(0).gameObject.activeSelf);
+        Play.Press(KeyCode.N);
+        Play.Press(KeyCode.J);
+        Assert.Equal(-1, store.GetCurrentSpaceLevel());
+        Assert.Equal(-1, store.GetCurrentDecorationLevel());
+        Assert.True(space.GetChild(0).gameObject.activeSelf);
+        Assert.False(decorations.GetChild(0).gameObject.activeSelf);
 
         Play.Press(KeyCode.Y);
         Assert.True(manager.player.activeInHierarchy);
