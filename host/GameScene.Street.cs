@@ -149,10 +149,7 @@ public static partial class GameScene
         cycle.sunIntensity = new AnimationCurve(new Keyframe(0.25f, 0), new Keyframe(0.5f, 1), new Keyframe(0.75f, 0));
         cycle.moonIntensity = new AnimationCurve(new Keyframe(0, 0.3f), new Keyframe(0.25f, 0), new Keyframe(0.75f, 0), new Keyframe(1, 0.3f));
         cycle.globalLightIntensity = new AnimationCurve(new Keyframe(0, 0.2f), new Keyframe(0.5f, 1), new Keyframe(1, 0.2f));
-        if (RenderSettings.skybox == null)
-        {
-            RenderSettings.skybox = Make.Material("Skybox");
-        }
+        RenderSettings.skybox = Make.Material("Skybox");
     }
 
     /// <summary>A gradient through night, noon and night again.</summary>
