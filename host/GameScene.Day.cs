@@ -40,8 +40,7 @@ public static partial class GameScene
         clock = Make.Add<DayAndNightCycle>("DayAndNightCycle");
         var sun = Make.Add<Light>("Sun");
         sun.shadows = LightShadows.Soft;
-        // The computer's clock sits on its home page.
-        TMP_Text computerTime = Make.Text("ComputerTimeText", Make.Obj("ComputerClock").transform, "8:00 AM");
+        TMP_Text computerTime = Make.Text("ComputerTimeText", homePage.transform, "8:00 AM");
         clock.Set("timeData", Make.Text("TimeText", hud.TimeHeader.transform, "8:00 AM"))
             .Set("timeDataInComputer", computerTime).Set("directionalLight", sun)
             .Set("daySkybox", Make.Material("DaySkybox")).Set("nightSkybox", Make.Material("NightSkybox"));
@@ -150,8 +149,7 @@ public static partial class GameScene
         Make.Button("ApplyButton", floorWalls.transform, floorWalls.ApplyChanges);
         Make.Button("CloseButton", floorPanel.transform, customize.ExitFromChangeFloorWallsBtn);
 
-        // The computer's customise page.
-        var page = Make.Add<StoreCustomizationPage>("StoreCustomizeContent");
+        var page = customizePage.AddComponent<StoreCustomizationPage>();
         Make.Button("ChangeNameBannerButton", page.transform, page.ChangeNameBannerBtn);
         Make.Button("ChangeFloorWallsButton", page.transform, page.ChangeFloorWallsBtn);
     }

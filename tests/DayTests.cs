@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class DayTests
@@ -21,13 +21,46 @@ public class DayTests
 
     static ChangeStoreFloorWallMaterials FloorWalls => CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>(true);
 
-    static Color SwatchColor(GameObject grid, int index) => grid.transform.GetChild(index).GetComponent<ColorNodeScript>().img.color;
-
     static void PressSwatch(GameObject grid, int index) => grid.transform.GetChild(index).GetComponent<ColorNodeScript>().OnPress();
 
     static Material FloorMaterial => CandyStoreManager.instance.floors[0].GetComponent<Renderer>().sharedMaterial;
 
     static Color WallColor => CandyStoreManager.instance.walls[0].GetComponent<Renderer>().sharedMaterial.color;
+
+    static string Tutorial => PlayerUI.instance.tutorialObject.GetComponentInChildren<TMP_Text>(true).text;
+
+    static void Tap(string name)
+    {
+        Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Single(b => b != null).onClick.Invoke();
+        Engine.RunFrame();
+    }
+
+    static void AddToCart(string id) =>
+        Play.Find<ShoppingScript>().gridItems.GetComponentsInChildren<ItemUIPrefabScript>().Single(e => e.id == id).AddToCard();
+
+    static void LookAndPress(Component target)
+    {
+        Play.LookAt(target.transform);
+        Play.Press(KeyCode.E);
+    }
+
+    /// <summary>Stands in front of a shelf's part, where the shelf faces, and looks at it.</summary>
+    static void Face(Transform target, float distance = 2)
+    {
+        Vector3 front = target.position + target.root.forward * 3;
+        PlayerBody.instance.transform.position = new Vector3(front.x, 1, front.z);
+        Play.LookAt(target, distance);
+    }
+
+    /// <summary>The saved store, less the cashier's running time.</summary>
+    static DataClass Saved(string name)
+    {
+        var data = JsonUtility.FromJson<DataClass>(SaveText(name));
+        data.cashierEmployee.time = 0;
+        return data;
+    }
+
+    static bool Achieved(string name) => Steamworks.SteamUserStats.GetAchievement(name, out bool got) && got;
 
     /// <summary>The name, size and colour page: a new name, size and the red swatch, applied.</summary>
     static void RenameStore(string name)
@@ -199,10 +232,9 @@ public class DayTests
         MoneyManager.instance.SetMoney(444);
         DayAndNightCycle.instance.currentTime = 20.5f;
         Engine.RunFrame();
-        GameObject fade = (GameObject)Play.Find<BedScript>().Get("fadePanel");
+        GameObject fade = (GameObject)GameScene.bed.Get("fadePanel");
 
-        Play.LookAt(Play.Find<BedScript>().transform);
-        Play.Press(KeyCode.E);
+        LookAndPress(GameScene.bed);
         Assert.True(fade.activeSelf);
         Assert.False(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
         Assert.Contains("\"mny\": 444", SaveText("Bed"));
@@ -233,7 +265,7 @@ public class DayTests
         PressSwatch(NameChanger.colorsGrid, 3);
         Assert.Equal("Sugar Town", sign.text);
         Assert.Equal(1.1f, sign.fontSize, 3);
-        Assert.Equal(SwatchColor(NameChanger.colorsGrid, 3), sign.color);
+        Assert.Equal(Color.green, sign.color);
         NameChanger.ApplyChanges();
         Assert.Equal(50, MoneyManager.instance.GetMoney());
         CustomizeManager.instance.ExitFromChangeNameBannerBtn();
@@ -331,19 +363,151 @@ public class DayTests
     }
 
     [Fact]
-    public void AchievementsUnlockOnceAndStatsCountUp()
+    public void TheTutorialFollowsThePlayerFromTheDoorToOpeningTheStore()
     {
         Play.Start();
-        Play.NewGame("Trophies");
-        SteamAchievements.instance.OpenStorage();
-        SteamAchievements.instance.OpenStorage();
-        SteamAchievements.instance.CountSellItems();
-        SteamAchievements.instance.CountSellItems();
+        ShoppingScript.listOfItemInCard.Clear();
+        Play.NewGame("Learner");
+        PlayerUI.instance.CloseWelcome();
+        MoneyManager.instance.SetMoney(500);
+        Assert.Equal("Go to the candy and toys store", Tutorial);
 
-        Steamworks.SteamUserStats.GetAchievement("OPEN_STORAGE", out bool storage);
-        Steamworks.SteamUserStats.GetStat("count_item_sell", out int sold);
-        Assert.True(storage);
-        Assert.Equal(2, sold);
-        Assert.Equal(3, Steamworks.SteamUserStats.storedCount);
+        LookAndPress(GameScene.storeDoor);
+        Assert.Equal("Order goods via computer", Tutorial);
+
+        LookAndPress(GameScene.computer);
+        Tap("ItemsButton");
+        AddToCart("CatsTeddy-5-Prefab");
+        Tap("ShelvesButton");
+        AddToCart("Shelf-0-Prefab");
+        Tap("GoToCartButton");
+        Tap("DoneButton");
+        Play.Press(KeyCode.E);
+        Assert.Equal("Wait seconds for the goods delivery vehicle to arrive", Tutorial);
+
+        Engine.RunSeconds(15);
+        Assert.Equal("Arrange the items on the shelves", Tutorial);
+
+        GameObject shelf = CustomerAiManager.instance.ShelvesOwned.Single();
+        // Placed by the player (MoveDecorations) inside the store.
+        shelf.transform.position = new Vector3(2, 0, 7);
+        shelf.GetComponent<ShelfScript>().isTheShelfBuilded = true;
+
+        LookAndPress(CustomerAiManager.instance.CardboardOwned.Single().transform);
+        Play.Press(KeyCode.R);
+        Face(shelf.GetComponent<ShelfScript>().slots[0].transform);
+        Play.Click(0);
+        Play.Click(0);
+        Assert.Equal("Dispose of the cardboard by pressing 'E' on the trash", Tutorial);
+
+        LookAndPress(GameScene.trash);
+        Assert.Equal("You can change the price using the price card on the shelf", Tutorial);
+
+        Face(shelf.GetComponent<ShelfScript>().slots[0].GetComponentInChildren<ShelfBannerPrice>().transform);
+        Play.Press(KeyCode.E);
+        var panel = shelf.GetComponentInChildren<SetPricecPanalScript>();
+        panel.canvasPriceSlider.value = 12f;
+        panel.GetComponentInChildren<Button>(true).onClick.Invoke();
+        Assert.Equal("Open the store using the opening and closing panel", Tutorial);
+
+        LookAndPress(GameScene.openCloseBanner);
+        Engine.RunSeconds(0.5f);
+        Assert.Equal(Vector3.zero, PlayerUI.instance.tutorialObject.transform.localScale);
+    }
+
+    [Fact]
+    public void APlayedStoreSavedByTheBedComesBackWholeThroughContinue()
+    {
+        Play.Start();
+        ShoppingScript.listOfItemInCard.Clear();
+        Play.NewGame("Played");
+        PlayerUI.instance.CloseWelcome();
+        MoneyManager.instance.SetMoney(3000);
+        LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 2);
+        LookAndPress(GameScene.computer);
+        Tap("LicensesButton");
+        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
+        Tap("UpgradeButton");
+        Tap("StorageButton");
+        Tap("EmployeeButton");
+        Tap("HireCashierButton");
+        Tap("ItemsButton");
+        AddToCart("CatsTeddy-5-Prefab");
+        AddToCart("CircleTeddy-0-Prefab");
+        Tap("ShelvesButton");
+        AddToCart("Shelf-0-Prefab");
+        Tap("StorageShelvesButton");
+        AddToCart("StorageShelf-0-Prefab");
+        Tap("GoToCartButton");
+        Tap("DoneButton");
+        Play.Press(KeyCode.E);
+        Engine.RunSeconds(15);
+
+        GameObject shelf = CustomerAiManager.instance.ShelvesOwned.Single();
+        GameObject storage = CustomerAiManager.instance.StorageShelvesOwned.Single();
+        // Placed by the player (MoveDecorations) where the truck left them.
+        shelf.GetComponent<ShelfScript>().isTheShelfBuilded = true;
+        storage.GetComponent<StorageShelfScript>().isTheShelfBuilded = true;
+        GameObject[] boxes = CustomerAiManager.instance.CardboardOwned.ToArray();
+        LookAndPress(boxes[0].transform);
+        Play.Press(KeyCode.R);
+        Face(shelf.GetComponent<ShelfScript>().slots[0].transform);
+        Play.Click(0);
+        Play.Click(0);
+        LookAndPress(GameScene.trash);
+        LookAndPress(boxes[1].transform);
+        Face(storage.GetComponent<StorageShelfScript>().Slots[0].transform);
+        Play.Press(KeyCode.E);
+        Face(shelf.GetComponent<ShelfScript>().slots[0].GetComponentInChildren<ShelfBannerPrice>().transform);
+        Play.Press(KeyCode.E);
+        var panel = shelf.GetComponentInChildren<SetPricecPanalScript>();
+        panel.canvasPriceSlider.value = 7f;
+        panel.GetComponentInChildren<Button>(true).onClick.Invoke();
+        Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
+        CustomizeManager.instance.NameChanger.GetComponent<ChangeStoreNameBanner>().nameInput.text = "Played Sweets";
+        CustomizeManager.instance.NameChanger.GetComponent<ChangeStoreNameBanner>().ApplyChanges();
+        CustomizeManager.instance.ExitFromChangeNameBannerBtn();
+        Engine.RunSeconds(2);
+
+        LookAndPress(GameScene.bed);
+        DataClass saved = Saved("Played");
+        Assert.Equal(("CatsTeddy-5", 2), (saved.storeShelves[0].slots[0].itemID, saved.storeShelves[0].slots[0].itemCount));
+        Assert.Equal("CircleTeddy-0", saved.storageShelves[0].slots[0].itemID);
+        Assert.Contains(saved.priceAndLicensSave.itemPriceSaves, p => p.name == "CatsTeddy-5" && p.price == 7);
+        Assert.Contains("CandyBucket-0", saved.priceAndLicensSave.licenses);
+        Assert.Equal(0, saved.candyStoreSave.storageLevel);
+        Assert.True(saved.cashierEmployee.onOff);
+        Assert.Equal("Played Sweets", saved.outDoorCustomizationSave.storeName);
+
+        Play.Restart();
+        Play.Continue("Played");
+        SaveLoadSystem.instance.Save();
+        Assert.Equal(JsonUtility.ToJson(saved), JsonUtility.ToJson(Saved("Played")));
+    }
+
+    [Fact]
+    public void AnAchievementUnlocksOnceForTheSteamAccountWhateverTheStore()
+    {
+        Play.Start();
+        Play.NewGame("First");
+        MoneyManager.instance.SetMoney(2000);
+        Tap("UpgradeButton");
+        Tap("StorageButton");
+        Tap("BearButton");
+        Assert.True(Achieved("OPEN_STORAGE") && Achieved("ACTIVE_TEDDY_BEAR"));
+        Assert.Equal(2, Steamworks.SteamUserStats.storedCount);
+
+        PlayerUI.instance.GetComponent<EscManager>().BackToLoppy();
+        Play.WaitForScene("Loppy");
+        Play.Continue("First");
+        Assert.Equal(0, CandyStoreManager.instance.GetCurrentStorageLevel());
+        PlayerUI.instance.GetComponent<EscManager>().BackToLoppy();
+        Play.WaitForScene("Loppy");
+        Play.NewGame("Second");
+        MoneyManager.instance.SetMoney(2000);
+        Tap("UpgradeButton");
+        Tap("StorageButton");
+        Tap("BearButton");
+        Assert.Equal(2, Steamworks.SteamUserStats.storedCount);
     }
 }
