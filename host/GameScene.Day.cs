@@ -98,7 +98,9 @@ public static partial class GameScene
             new Color(1, 0.5f, 0.8f), new Color(0.5f, 0.25f, 0),
         };
         GameObject colorNode = Engine.MakePrefab(Make.Obj("ColorNode"));
-        colorNode.AddComponent<ColorNodeScript>().img = colorNode.AddComponent<Image>();
+        var node = colorNode.AddComponent<ColorNodeScript>();
+        node.img = colorNode.AddComponent<Image>();
+        colorNode.AddComponent<Button>().onClick.AddListener(node.OnPress);
 
         GameObject namePanel = Make.Obj("ChangeNameBannerPanel", hud.transform, false);
         customize.ChangeNameBanner = namePanel;
@@ -139,10 +141,14 @@ public static partial class GameScene
         }
         floorWalls.colors.AddRange(palette);
         GameObject materialButton = Engine.MakePrefab(Make.Obj("MaterialButton"));
-        materialButton.AddComponent<MaterialBtnChanger>().img = materialButton.AddComponent<Image>();
+        var material = materialButton.AddComponent<MaterialBtnChanger>();
+        material.img = materialButton.AddComponent<Image>();
+        materialButton.AddComponent<Button>().onClick.AddListener(() => material.ChangeMaterial(0));
         floorWalls.BtnPrefab = materialButton;
         GameObject colorButton = Engine.MakePrefab(Make.Obj("WallColorButton"));
-        colorButton.AddComponent<ColorBtnChanger>().img = colorButton.AddComponent<Image>();
+        var wallColor = colorButton.AddComponent<ColorBtnChanger>();
+        wallColor.img = colorButton.AddComponent<Image>();
+        colorButton.AddComponent<Button>().onClick.AddListener(wallColor.ChnageColor);
         floorWalls.BtnColorPrefab = colorButton;
         floorWalls.floorMaterialsScroll = Make.Obj("FloorMaterialsScroll", floorWalls.transform).transform;
         floorWalls.wallColorsScroll = Make.Obj("WallColorsScroll", floorWalls.transform).transform;

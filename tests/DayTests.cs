@@ -21,7 +21,7 @@ public class DayTests
 
     static ChangeStoreFloorWallMaterials FloorWalls => CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>(true);
 
-    static void PressSwatch(GameObject grid, int index) => grid.transform.GetChild(index).GetComponent<ColorNodeScript>().OnPress();
+    static void Tap(Transform buttons, int index) => buttons.GetChild(index).GetComponent<Button>().onClick.Invoke();
 
     static Material FloorMaterial => CandyStoreManager.instance.floors[0].GetComponent<Renderer>().sharedMaterial;
 
@@ -69,7 +69,7 @@ public class DayTests
         Engine.RunFrame();
         NameChanger.nameInput.text = name;
         NameChanger.fontSizeSlider.value = 1.2f;
-        PressSwatch(NameChanger.colorsGrid, 2);
+        Tap(NameChanger.colorsGrid.transform, 2);
         NameChanger.ApplyChanges();
         CustomizeManager.instance.ExitFromChangeNameBannerBtn();
     }
@@ -79,8 +79,8 @@ public class DayTests
     {
         Play.Find<StoreCustomizationPage>().ChangeFloorWallsBtn();
         Engine.RunFrame();
-        FloorWalls.floorMaterialsScroll.GetChild(2).GetComponent<MaterialBtnChanger>().ChangeMaterial(0);
-        FloorWalls.wallColorsScroll.GetChild(4).GetComponent<ColorBtnChanger>().ChnageColor();
+        Tap(FloorWalls.floorMaterialsScroll, 2);
+        Tap(FloorWalls.wallColorsScroll, 4);
         if (apply)
         {
             FloorWalls.ApplyChanges();
@@ -129,8 +129,8 @@ public class DayTests
         MoneyManager.instance.SetMoney(1000);
         RenameStore("Back Sweets");
         Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
-        PressSwatch(BannerChanger.primaryColorGrid, 4);
-        PressSwatch(BannerChanger.secondaryColorGrid, 1);
+        Tap(BannerChanger.primaryColorGrid.transform, 4);
+        Tap(BannerChanger.secondaryColorGrid.transform, 1);
         BannerChanger.ApplayChanges();
         CustomizeManager.instance.ExitFromChangeNameBannerBtn();
         ChangeFloorAndWalls(true);
@@ -262,7 +262,7 @@ public class DayTests
 
         NameChanger.nameInput.text = "Sugar Town";
         NameChanger.fontSizeSlider.value = 1.1f;
-        PressSwatch(NameChanger.colorsGrid, 3);
+        Tap(NameChanger.colorsGrid.transform, 3);
         Assert.Equal("Sugar Town", sign.text);
         Assert.Equal(1.1f, sign.fontSize, 3);
         Assert.Equal(Color.green, sign.color);
@@ -276,7 +276,7 @@ public class DayTests
         Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
         NameChanger.nameInput.text = "Never Paid";
         NameChanger.fontSizeSlider.value = 0.5f;
-        PressSwatch(NameChanger.colorsGrid, 0);
+        Tap(NameChanger.colorsGrid.transform, 0);
         CustomizeManager.instance.ExitFromChangeNameBannerBtn();
         Assert.Equal("Sugar Town", sign.text);
         Assert.Equal(1.1f, sign.fontSize, 3);
@@ -294,8 +294,8 @@ public class DayTests
         Color primary0 = primary.color, secondary0 = secondary.color;
         Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
 
-        PressSwatch(BannerChanger.primaryColorGrid, 4);
-        PressSwatch(BannerChanger.secondaryColorGrid, 5);
+        Tap(BannerChanger.primaryColorGrid.transform, 4);
+        Tap(BannerChanger.secondaryColorGrid.transform, 5);
         Assert.Equal(Color.blue, primary.color);
         Assert.Equal(Color.yellow, secondary.color);
         BannerChanger.ApplayChanges();
@@ -321,8 +321,8 @@ public class DayTests
         Play.Find<StoreCustomizationPage>().ChangeFloorWallsBtn();
         Engine.RunFrame();
         Assert.Equal(4, FloorWalls.floorMaterialsScroll.childCount);
-        FloorWalls.floorMaterialsScroll.GetChild(1).GetComponent<MaterialBtnChanger>().ChangeMaterial(0);
-        FloorWalls.wallColorsScroll.GetChild(2).GetComponent<ColorBtnChanger>().ChnageColor();
+        Tap(FloorWalls.floorMaterialsScroll, 1);
+        Tap(FloorWalls.wallColorsScroll, 2);
         Assert.Equal("Floor-1", FloorMaterial.name);
         Assert.Equal(Color.red, WallColor);
         FloorWalls.ApplyChanges();
@@ -349,7 +349,7 @@ public class DayTests
         Color primary = CandyStoreManager.instance.primaryMat.color;
         Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
         NameChanger.nameInput.text = "Too Dear";
-        PressSwatch(BannerChanger.primaryColorGrid, 2);
+        Tap(BannerChanger.primaryColorGrid.transform, 2);
         NameChanger.ApplyChanges();
         BannerChanger.ApplayChanges();
         CustomizeManager.instance.ExitFromChangeNameBannerBtn();
