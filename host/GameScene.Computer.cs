@@ -208,14 +208,12 @@ public static partial class GameScene
 
     static void BuildStaff(Transform page)
     {
-        GameObject cashier = Make.Obj("CashierEmployee", casher.transform, new Vector3(0, 0, 1), false);
-        cashier.AddComponent<Animator>();
-        cashier.AddComponent<AudioSource>();
-        employeePage.CashierEmployeeObject = cashier;
+        // The workers themselves come with the customers' part.
+        employeePage.CashierEmployeeObject = MakeCashier();
         employeePage.CashierEmploymentBtn = Make.Button("HireCashierButton", page, employeePage.EmploymentCashier).gameObject;
         employeePage.CashierFiringBtn = Hidden(Make.Button("FireCashierButton", page, employeePage.FiringCashier));
-        employeePage.ReStockerEmployeeObjectPrefab = StaffPrefab<RestockerScript>("ReStocker");
-        employeePage.StorageManagerEmployeeObjectPrefab = StaffPrefab<StorageManagerScript>("StorageManager");
+        employeePage.ReStockerEmployeeObjectPrefab = MakeRestocker();
+        employeePage.StorageManagerEmployeeObjectPrefab = MakeStorageManager();
 
         Transform places = Make.Obj("StaffPlaces", null, new Vector3(-6, 0, 8)).transform;
         for (int i = 0; i < 2; i++)
@@ -230,16 +228,6 @@ public static partial class GameScene
             employeePage.StorageManagerEmploymentBtn.Add(Make.Button("HireStorageManagerButton-" + i, page, () => employeePage.EmploymentStorageManager(index)).gameObject);
             employeePage.StorageManagerFiringBtn.Add(Hidden(Make.Button("FireStorageManagerButton-" + i, page, () => employeePage.FiringStorageManager(index))));
         }
-    }
-
-    /// <summary>A staff prefab with what hiring, firing and saving reach; its work comes with the customers.</summary>
-    static GameObject StaffPrefab<T>(string name) where T : Component
-    {
-        GameObject worker = Engine.MakePrefab(Make.Obj(name));
-        worker.AddComponent<UnityEngine.AI.NavMeshAgent>();
-        worker.AddComponent<Animator>();
-        worker.AddComponent<T>();
-        return worker;
     }
 
     static void BuildDelivery()

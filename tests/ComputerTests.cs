@@ -94,6 +94,9 @@ public class ComputerTests
         Assert.Equal(new[] { "CandyBucket-1-Prefab", "SweetCarton-3-Prefab", "SweetCarton-13-Prefab" }, Grid().Select(e => e.id));
         Tap("CakeButton");
         Assert.Equal(new[] { "CakeVCandy-3-Prefab" }, Grid().Select(e => e.id));
+        Tap("VendingButton");
+        Assert.Equal(4, Grid().Length);
+        Assert.Equal(("VendingMachine-0-Prefab", "Green Vending Machine", "1", "449.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
         Tap("StorageShelvesButton");
         Assert.Equal(("StorageShelf-0-Prefab", "Storage shelf", "1", "79.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
         Tap("ShelvesButton");
@@ -158,6 +161,8 @@ public class ComputerTests
         AddToCart("Shelf-3-Prefab");
         Tap("StorageShelvesButton");
         AddToCart("StorageShelf-0-Prefab");
+        Tap("VendingButton");
+        AddToCart("VendingMachine-0-Prefab");
         Tap("GoToCartButton");
         Tap("DoneButton");
 
@@ -168,6 +173,7 @@ public class ComputerTests
         Assert.Equal(places.GetChild(1).position.x, boxes[1].transform.position.x, 2);
         Assert.Equal("Shelf-3-Prefab(Clone)", CustomerAiManager.instance.ShelvesOwned.Single().name);
         Assert.Equal("StorageShelf-0-Prefab(Clone)", CustomerAiManager.instance.StorageShelvesOwned.Single().name);
+        Assert.Equal("VendingMachine-0-Prefab(Clone)", CustomerAiManager.instance.VendingOwned.Single().name);
         Assert.Equal(2, Stat("count_order_cardboard"));
         Assert.Equal(2, Stat("count_order_shelves"));
         Assert.Equal(4, TutorialManager.instance.indexTutorialToCheck);
