@@ -258,7 +258,7 @@ public static partial class GameScene
 
         // Along the street in front of the store: in from the west, a stop by the door, out east.
         Transform path = Make.Add<Path>("DeliveryPath").transform;
-        float[] xs = { -40, -20, 0, 40 };
+        float[] xs = { -25, -12, 0, 25 };
         for (int i = 0; i < xs.Length; i++)
         {
             Make.Obj("Point-" + i, path, new Vector3(xs[i], 0.5f, -14)).transform.rotation = Quaternion.Euler(0, 90, 0);

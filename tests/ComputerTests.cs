@@ -166,7 +166,7 @@ public class ComputerTests
         Tap("GoToCartButton");
         Tap("DoneButton");
 
-        Engine.RunSeconds(15);
+        Engine.RunSeconds(6);
         var boxes = CustomerAiManager.instance.CardboardOwned.Select(b => b.GetComponent<CardboardScript>()).ToArray();
         Assert.Equal(new[] { ("FruitsVTeddy-2", 8), ("CatsTeddy-5", 10) }, boxes.Select(b => (b.GetCurrentItemID_SAVE(), b.GetCountItem_SAVE())));
         Transform places = (Transform)GameScene.delivery.Get("CardboardPlace");
@@ -178,7 +178,7 @@ public class ComputerTests
         Assert.Equal(2, Stat("count_order_shelves"));
         Assert.Equal(4, TutorialManager.instance.indexTutorialToCheck);
 
-        Engine.RunSeconds(15);
+        Engine.RunSeconds(6);
         Assert.DoesNotContain(Engine.Objects, o => o.name == "DeliveryCar(Clone)");
     }
 
