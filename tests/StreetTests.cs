@@ -146,8 +146,8 @@ public class StreetTests
         player.position = new Vector3(0, 1, -80);
 
         Engine.RunSeconds(2.5f);
-        Assert.Equal(respawn.elseThings.position.x, player.position.x, 2);
-        Assert.Equal(respawn.elseThings.position.z, player.position.z, 2);
+        Assert.Equal(respawn.respawnPlace.position.x, player.position.x, 2);
+        Assert.Equal(respawn.respawnPlace.position.z, player.position.z, 2);
         Assert.Equal(1f, player.position.y, 1);
     }
 
