@@ -94,6 +94,9 @@ public class ComputerTests
         Assert.Equal(new[] { "CandyBucket-1-Prefab", "SweetCarton-3-Prefab", "SweetCarton-13-Prefab" }, Grid().Select(e => e.id));
         Tap("CakeButton");
         Assert.Equal(new[] { "CakeVCandy-3-Prefab" }, Grid().Select(e => e.id));
+        Tap("VendingButton");
+        Assert.Equal(4, Grid().Length);
+        Assert.Equal(("VendingMachine-0-Prefab", "Green Vending Machine", "1", "449.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
         Tap("StorageShelvesButton");
         Assert.Equal(("StorageShelf-0-Prefab", "Storage shelf", "1", "79.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
         Tap("ShelvesButton");
@@ -158,21 +161,24 @@ public class ComputerTests
         AddToCart("Shelf-3-Prefab");
         Tap("StorageShelvesButton");
         AddToCart("StorageShelf-0-Prefab");
+        Tap("VendingButton");
+        AddToCart("VendingMachine-0-Prefab");
         Tap("GoToCartButton");
         Tap("DoneButton");
 
-        Engine.RunSeconds(15);
+        Engine.RunSeconds(6);
         var boxes = CustomerAiManager.instance.CardboardOwned.Select(b => b.GetComponent<CardboardScript>()).ToArray();
         Assert.Equal(new[] { ("FruitsVTeddy-2", 8), ("CatsTeddy-5", 10) }, boxes.Select(b => (b.GetCurrentItemID_SAVE(), b.GetCountItem_SAVE())));
         Transform places = (Transform)GameScene.delivery.Get("CardboardPlace");
         Assert.Equal(places.GetChild(1).position.x, boxes[1].transform.position.x, 2);
         Assert.Equal("Shelf-3-Prefab(Clone)", CustomerAiManager.instance.ShelvesOwned.Single().name);
         Assert.Equal("StorageShelf-0-Prefab(Clone)", CustomerAiManager.instance.StorageShelvesOwned.Single().name);
+        Assert.Equal("VendingMachine-0-Prefab(Clone)", CustomerAiManager.instance.VendingOwned.Single().name);
         Assert.Equal(2, Stat("count_order_cardboard"));
         Assert.Equal(2, Stat("count_order_shelves"));
         Assert.Equal(4, TutorialManager.instance.indexTutorialToCheck);
 
-        Engine.RunSeconds(15);
+        Engine.RunSeconds(6);
         Assert.DoesNotContain(Engine.Objects, o => o.name == "DeliveryCar(Clone)");
     }
 
