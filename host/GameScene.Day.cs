@@ -40,8 +40,7 @@ public static partial class GameScene
         clock = Make.Add<DayAndNightCycle>("DayAndNightCycle");
         var sun = Make.Add<Light>("Sun");
         sun.shadows = LightShadows.Soft;
-        // The computer's clock sits on its home page.
-        TMP_Text computerTime = Make.Text("ComputerTimeText", Make.Obj("ComputerClock").transform, "8:00 AM");
+        TMP_Text computerTime = Make.Text("ComputerTimeText", homePage.transform, "8:00 AM");
         clock.Set("timeData", Make.Text("TimeText", hud.TimeHeader.transform, "8:00 AM"))
             .Set("timeDataInComputer", computerTime).Set("directionalLight", sun)
             .Set("daySkybox", Make.Material("DaySkybox")).Set("nightSkybox", Make.Material("NightSkybox"));
@@ -99,7 +98,9 @@ public static partial class GameScene
             new Color(1, 0.5f, 0.8f), new Color(0.5f, 0.25f, 0),
         };
         GameObject colorNode = Engine.MakePrefab(Make.Obj("ColorNode"));
-        colorNode.AddComponent<ColorNodeScript>().img = colorNode.AddComponent<Image>();
+        var node = colorNode.AddComponent<ColorNodeScript>();
+        node.img = colorNode.AddComponent<Image>();
+        colorNode.AddComponent<Button>().onClick.AddListener(node.OnPress);
 
         GameObject namePanel = Make.Obj("ChangeNameBannerPanel", hud.transform, false);
         customize.ChangeNameBanner = namePanel;
@@ -140,18 +141,21 @@ public static partial class GameScene
         }
         floorWalls.colors.AddRange(palette);
         GameObject materialButton = Engine.MakePrefab(Make.Obj("MaterialButton"));
-        materialButton.AddComponent<MaterialBtnChanger>().img = materialButton.AddComponent<Image>();
+        var material = materialButton.AddComponent<MaterialBtnChanger>();
+        material.img = materialButton.AddComponent<Image>();
+        materialButton.AddComponent<Button>().onClick.AddListener(() => material.ChangeMaterial(0));
         floorWalls.BtnPrefab = materialButton;
         GameObject colorButton = Engine.MakePrefab(Make.Obj("WallColorButton"));
-        colorButton.AddComponent<ColorBtnChanger>().img = colorButton.AddComponent<Image>();
+        var wallColor = colorButton.AddComponent<ColorBtnChanger>();
+        wallColor.img = colorButton.AddComponent<Image>();
+        colorButton.AddComponent<Button>().onClick.AddListener(wallColor.ChnageColor);
         floorWalls.BtnColorPrefab = colorButton;
         floorWalls.floorMaterialsScroll = Make.Obj("FloorMaterialsScroll", floorWalls.transform).transform;
         floorWalls.wallColorsScroll = Make.Obj("WallColorsScroll", floorWalls.transform).transform;
         Make.Button("ApplyButton", floorWalls.transform, floorWalls.ApplyChanges);
         Make.Button("CloseButton", floorPanel.transform, customize.ExitFromChangeFloorWallsBtn);
 
-        // The computer's customise page.
-        var page = Make.Add<StoreCustomizationPage>("StoreCustomizeContent");
+        var page = customizePage.AddComponent<StoreCustomizationPage>();
         Make.Button("ChangeNameBannerButton", page.transform, page.ChangeNameBannerBtn);
         Make.Button("ChangeFloorWallsButton", page.transform, page.ChangeFloorWallsBtn);
     }
