@@ -30,11 +30,6 @@ public static partial class GameScene
         BuildVendingUI();
         BuildPopulation();
 
-        // The staff page (the computer's part) hires these workers.
-        employeePage.CashierEmployeeObject = MakeCashier();
-        employeePage.ReStockerEmployeeObjectPrefab = MakeRestocker();
-        employeePage.StorageManagerEmployeeObjectPrefab = MakeStorageManager();
-
         // An overlay on the staff page until level 2.
         GameObject levelLock = Make.Obj("StaffLevelLock", employeePage.CashierEmploymentBtn.transform.parent);
         var checker = levelLock.AddComponent<LevelChecker>();
