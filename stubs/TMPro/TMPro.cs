@@ -18,10 +18,6 @@ namespace TMPro
     {
     }
 
-    public class TextMeshPro : TMP_Text
-    {
-    }
-
     public class TMP_InputField : Selectable
     {
         [NonSerialized] public UnityEvent<string> onValueChanged = new UnityEvent<string>();

@@ -14,8 +14,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         [NonSerialized] internal readonly List<Delegate> listeners = new List<Delegate>();
-
-        public void RemoveAllListeners() => listeners.Clear();
     }
 
     public class UnityEvent : UnityEventBase

@@ -13,11 +13,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class HeaderAttribute : Attribute
     {
@@ -201,13 +196,10 @@ namespace UnityEngine
         public float clipLength = 0.5f;
         [NonSerialized] float playingUntil = -1;
 
-        public string lastPlayed { get; private set; } = "";
-
         public bool isPlaying => Time.time < playingUntil;
 
         public bool Play(string animation)
         {
-            lastPlayed = animation;
             playingUntil = Time.time + clipLength;
             return true;
         }

@@ -785,16 +785,9 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int v) ? v : defaultValue;
 
-        public static string GetString(string key, string defaultValue = "") =>
-            Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
-
         public static void SetFloat(string key, float value) => Set(key, value);
 
         public static void SetInt(string key, int value) => Set(key, value);
-
-        public static void SetString(string key, string value) => Set(key, value);
-
-        public static bool HasKey(string key) => Values.ContainsKey(key);
     }
 
     public static class Debug

@@ -100,8 +100,6 @@ namespace UnityEngine
 
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
 
-        public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
     }
 }

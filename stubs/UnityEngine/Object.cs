@@ -76,8 +76,6 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object =>
             Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>()
                 .Where(c => !(c is Behaviour b) || b.enabled).ToArray();
-
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
@@ -278,8 +276,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool isActiveAndEnabled => enabledFlag && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -458,8 +454,6 @@ namespace UnityEngine
         }
 
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
