@@ -77,6 +77,7 @@ public static partial class GameScene
         entryScript.price = Make.Text("Price", entry.transform);
         entryScript.audioSource = entry.AddComponent<AudioSource>();
         entryScript.audioSource.clip = Make.Clip("AddToCart");
+        Make.Button("AddToCartButton", entry.transform, entryScript.AddToCard);
 
         var shop = items.gameObject.AddComponent<ShoppingScript>();
         shop.gridItems = Make.Obj("Grid", items);
@@ -95,6 +96,7 @@ public static partial class GameScene
         rowScript.itemImage = Make.Add<Image>("Image", row.transform);
         rowScript.itemName = Make.Text("Name", row.transform);
         rowScript.itemPrice = Make.Text("Price", row.transform);
+        Make.Button("RemoveButton", row.transform, rowScript.RemoveItem);
 
         var cart = cartPage.gameObject.AddComponent<CartScript>();
         cart.itemsInCard = Make.Obj("Items", cartPage);
@@ -115,8 +117,7 @@ public static partial class GameScene
             script.imgs.Add(img);
         }
         script.levelWillOpenText = Make.Text("Level", card.transform);
-        script.btn = Make.Obj("BuyButton", card.transform);
-        script.btn.AddComponent<Button>();
+        script.btn = Make.Button("BuyButton", card.transform, script.PressBuyButton).gameObject;
         script.btn.AddComponent<Image>();
         script.priceButtonText = Make.Text("Price", script.btn.transform);
         script.greenColor = Color.green;

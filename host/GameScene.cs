@@ -78,6 +78,7 @@ public static partial class GameScene
         hud.toastObject = Make.Obj("Toast", canvas);
         Make.Text("ToastText", hud.toastObject.transform);
         hud.welcomeObject = Make.Obj("Welcome", canvas, false);
+        Make.Button("CloseWelcomeButton", hud.welcomeObject.transform, hud.CloseWelcome);
         hud.tutorialObject = Make.Obj("Tutorial", canvas, false);
         Make.Text("TutorialText", hud.tutorialObject.transform);
         hud.alertSleepObject = Make.Obj("AlertSleep", canvas, false);
@@ -96,7 +97,6 @@ public static partial class GameScene
         images = Make.Add<ImageScriptManager>("ImageScriptManager");
         prefabs = Make.Add<PrefabScriptManager>("PrefabScriptManager");
         customers = Make.Add<CustomerAiManager>("CustomerAiManager");
-        customers.spawnTime = 10f;
         casher = Make.Add<CasherScript>("Casher");
         candyStore = Make.Add<CandyStoreManager>("CandyStore");
         candyStore.storeName = Make.Text("StoreName", candyStore.transform, "Candy Store");

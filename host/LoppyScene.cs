@@ -46,6 +46,7 @@ public static class LoppyScene
         var itemScript = item.AddComponent<AvilableGameItemScript>();
         itemScript.number = Make.Text("Number", item.transform);
         itemScript.gameName = Make.Text("GameName", item.transform);
+        Make.Button("JoinButton", item.transform, itemScript.JoinButton);
         yourGames.gameItemPrefab = item;
         Make.Button("CloseButton", yourGamesPanel.transform, yourGames.CloseYourGames);
 

@@ -13,7 +13,6 @@ public class ComputerTests
         Play.Start();
         ShoppingScript.listOfItemInCard.Clear();
         Play.NewGame("Sweets");
-        PlayerUI.instance.CloseWelcome();
         MoneyManager.instance.SetMoney(money);
         if (atComputer)
         {
@@ -25,14 +24,6 @@ public class ComputerTests
     {
         Play.LookAt(GameScene.computer.transform);
         Play.Press(KeyCode.E);
-    }
-
-    /// <summary>Clicks a button the player sees on the computer screen.</summary>
-    static void Tap(string name)
-    {
-        Button button = Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Single(b => b != null);
-        button.onClick.Invoke();
-        Engine.RunFrame();
     }
 
     static bool Shown(string name) => Engine.Objects.Any(o => o.name == name && o.activeInHierarchy);
@@ -69,7 +60,7 @@ public class ComputerTests
         string[] pages = { "Items", "Cart", "Upgrade", "Licenses", "Bank", "Employee", "StoreRating", "StoreCustomize", "Ads", "Home" };
         foreach (string page in pages)
         {
-            Tap(page + "Button");
+            Play.Tap(page + "Button");
             Assert.Equal(new[] { page }, pages.Where(p => ((GameObject)GameScene.monitor.Get(p + "Page")).activeSelf));
         }
     }
@@ -77,7 +68,7 @@ public class ComputerTests
     static ItemUIPrefabScript[] Grid() =>
         Play.Find<ShoppingScript>().gridItems.GetComponentsInChildren<ItemUIPrefabScript>();
 
-    static void AddToCart(string id) => Grid().Single(e => e.id == id).AddToCard();
+    static void AddToCart(string id) => Play.Tap(Grid().Single(e => e.id == id).GetComponentInChildren<Button>());
 
     static CartUIItemPrefab[] CartRows() => Play.Find<CartScript>().itemsInCard.GetComponentsInChildren<CartUIItemPrefab>(true);
 
@@ -86,37 +77,37 @@ public class ComputerTests
     {
         NewStore(500);
         TutorialManager.instance.indexTutorialToCheck = 2;
-        Tap("ItemsButton");
+        Play.Tap("ItemsButton");
         Assert.Equal(new[] { "FruitsVTeddy-2-Prefab", "CircleTeddy-0-Prefab", "CatsTeddy-5-Prefab" }, Grid().Select(e => e.id));
         ItemUIPrefabScript apple = Grid()[0];
         Assert.Equal(("FruitsVTeddy-2", "Red apple", "8", "26.6"), (apple.itemImage.sprite.name, apple.itemName.text, apple.itemsCountInCardboard.text, apple.price.text));
-        Tap("CandyButton");
+        Play.Tap("CandyButton");
         Assert.Equal(new[] { "CandyBucket-1-Prefab", "SweetCarton-3-Prefab", "SweetCarton-13-Prefab" }, Grid().Select(e => e.id));
-        Tap("CakeButton");
+        Play.Tap("CakeButton");
         Assert.Equal(new[] { "CakeVCandy-3-Prefab" }, Grid().Select(e => e.id));
-        Tap("VendingButton");
+        Play.Tap("VendingButton");
         Assert.Equal(4, Grid().Length);
         Assert.Equal(("VendingMachine-0-Prefab", "Green Vending Machine", "1", "449.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
-        Tap("StorageShelvesButton");
+        Play.Tap("StorageShelvesButton");
         Assert.Equal(("StorageShelf-0-Prefab", "Storage shelf", "1", "79.9"), (Grid()[0].id, Grid()[0].itemName.text, Grid()[0].itemsCountInCardboard.text, Grid()[0].price.text));
-        Tap("ShelvesButton");
+        Play.Tap("ShelvesButton");
         Assert.Equal(6, Grid().Length);
         AddToCart("Shelf-0-Prefab");
         AddToCart("Shelf-5-Prefab");
-        Tap("ToysButton");
+        Play.Tap("ToysButton");
         AddToCart("FruitsVTeddy-2-Prefab");
         Engine.RunFrame();
         Assert.Equal("3", Play.Find<ShoppingScript>().ItemsInCart.text);
 
-        Tap("GoToCartButton");
+        Play.Tap("GoToCartButton");
         Assert.Equal(new[] { "Metal shelf", "Double-sided shelf", "Red apple" }, CartRows().Select(r => r.itemName.text));
         Assert.Equal("436.4", Play.Find<CartScript>().totalPrice.text);
-        CartRows()[1].RemoveItem();
+        Play.Tap(CartRows()[1].GetComponentInChildren<Button>());
         Engine.RunFrame();
         Assert.Equal(2, CartRows().Length);
         Assert.Equal("86.5", Play.Find<CartScript>().totalPrice.text);
 
-        Tap("DoneButton");
+        Play.Tap("DoneButton");
         Assert.Equal(500 - 86.5f, Money, 2);
         Assert.Empty(CartRows());
         Assert.Equal("0.0", Play.Find<CartScript>().totalPrice.text);
@@ -141,8 +132,8 @@ public class ComputerTests
         Assert.Equal("38.2", Play.Find<CartScript>().totalPrice.text);
 
         Play.Click(0);
-        Tap("CartButton");
-        Tap("DoneButton");
+        Play.Tap("CartButton");
+        Play.Tap("DoneButton");
         Assert.Equal(50, Money);
         Assert.Equal("Not enough money", ToastText());
         Assert.Equal(2, CartRows().Length);
@@ -154,17 +145,17 @@ public class ComputerTests
     {
         NewStore(1000);
         TutorialManager.instance.indexTutorialToCheck = 3;
-        Tap("ItemsButton");
+        Play.Tap("ItemsButton");
         AddToCart("FruitsVTeddy-2-Prefab");
         AddToCart("CatsTeddy-5-Prefab");
-        Tap("ShelvesButton");
+        Play.Tap("ShelvesButton");
         AddToCart("Shelf-3-Prefab");
-        Tap("StorageShelvesButton");
+        Play.Tap("StorageShelvesButton");
         AddToCart("StorageShelf-0-Prefab");
-        Tap("VendingButton");
+        Play.Tap("VendingButton");
         AddToCart("VendingMachine-0-Prefab");
-        Tap("GoToCartButton");
-        Tap("DoneButton");
+        Play.Tap("GoToCartButton");
+        Play.Tap("DoneButton");
 
         Engine.RunSeconds(6);
         var boxes = CustomerAiManager.instance.CardboardOwned.Select(b => b.GetComponent<CardboardScript>()).ToArray();
@@ -189,22 +180,22 @@ public class ComputerTests
     {
         NewStore(150);
         LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
-        Tap("LicensesButton");
+        Play.Tap("LicensesButton");
         LicensItemScript[] cards = Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>();
         Assert.Equal(27, cards.Length);
         Assert.Equal(("3", "119.9", true), (cards[0].levelWillOpenText.text, cards[0].priceButtonText.text, cards[0].btn.GetComponent<Button>().interactable));
         Assert.Equal(("7", "Locked", false), (cards[1].levelWillOpenText.text, cards[1].priceButtonText.text, cards[1].btn.GetComponent<Button>().interactable));
 
-        cards[0].PressBuyButton();
+        Play.Tap(cards[0].btn.GetComponent<Button>());
         Assert.Equal(150 - 119.9f, Money, 2);
         Assert.Equal("Opened", cards[0].priceButtonText.text);
         Assert.Contains("CandyBucket-0", LevelManagerScript.instance.licensesOpened);
-        Tap("ItemsButton");
+        Play.Tap("ItemsButton");
         Assert.Contains(Grid(), e => e.id == "CatsTeddy-8-Prefab");
-        Tap("CandyButton");
+        Play.Tap("CandyButton");
         Assert.Contains(Grid(), e => e.id == "CandyBucket-0-Prefab");
 
-        Tap("LicensesButton");
+        Play.Tap("LicensesButton");
         cards = Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>();
         Assert.Equal(27, cards.Length);
         Assert.Equal(("Opened", false), (cards[0].priceButtonText.text, cards[0].btn.GetComponent<Button>().interactable));
@@ -215,8 +206,8 @@ public class ComputerTests
     {
         NewStore(100);
         LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
-        Tap("LicensesButton");
-        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
+        Play.Tap("LicensesButton");
+        Play.Tap(Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].btn.GetComponent<Button>());
         Assert.Equal(100, Money);
         Assert.DoesNotContain("CandyBucket-0", LevelManagerScript.instance.licensesOpened);
         Assert.Equal("Not enough money", ToastText());
@@ -226,15 +217,15 @@ public class ComputerTests
     public void UpgradesOpenTheNextLevelForItsPriceAndUnlockTheirAchievements()
     {
         NewStore(5000);
-        Tap("UpgradeButton");
+        Play.Tap("UpgradeButton");
         var page = Play.Find<UpgradePageScript>();
         Assert.Equal("299.9", page.UpgradeSpaceButtonText.text);
         Assert.Equal("149.9", page.UpgradeDecorationButtonText.text);
 
-        Tap("SpaceButton");
-        Tap("DecorationButton");
-        Tap("BearButton");
-        Tap("StorageButton");
+        Play.Tap("SpaceButton");
+        Play.Tap("DecorationButton");
+        Play.Tap("BearButton");
+        Play.Tap("StorageButton");
 
         Assert.Equal(5000 - 299.9f - 149.9f - 499.9f - 499.9f, Money, 2);
         Assert.False(Shown("SpaceLevels-0"));
@@ -253,8 +244,8 @@ public class ComputerTests
     public void UpgradesAreRefusedWhenMoneyIsShortAndStopAtTheLastLevel()
     {
         NewStore(100);
-        Tap("UpgradeButton");
-        Tap("SpaceButton");
+        Play.Tap("UpgradeButton");
+        Play.Tap("SpaceButton");
         Assert.Equal(100, Money);
         Assert.True(Shown("SpaceLevels-0"));
         Assert.Equal("Not enough money", ToastText());
@@ -262,7 +253,7 @@ public class ComputerTests
         MoneyManager.instance.SetMoney(2000);
         for (int i = 0; i < 4; i++)
         {
-            Tap("DecorationButton");
+            Play.Tap("DecorationButton");
         }
         Assert.Equal(2000 - 149.9f - 299.9f - 799.9f, Money, 2);
         Assert.Equal("Max Level", Play.Find<UpgradePageScript>().UpgradeDecorationButtonText.text);
@@ -273,14 +264,14 @@ public class ComputerTests
     public void AnAdShowsInPlaceOfItsPlaceholdersUntilCancelled()
     {
         NewStore();
-        Tap("AdsButton");
-        Tap("BuySmallAdButton");
-        Tap("BuyBigAdButton");
+        Play.Tap("AdsButton");
+        Play.Tap("BuySmallAdButton");
+        Play.Tap("BuyBigAdButton");
         Assert.Equal(100, Money);
         Assert.True(Shown("SmallAds-0") && Shown("BigAds-0"));
         Assert.False(Shown("BeforeSmallAds-0") || Shown("BeforeBigAds-1"));
 
-        Tap("CancelSmallAdButton");
+        Play.Tap("CancelSmallAdButton");
         Assert.False(Shown("SmallAds-0"));
         Assert.True(Shown("BeforeSmallAds-0") && Shown("BeforeSmallAds-1") && Shown("BuySmallAdButton"));
         Assert.True(Shown("BigAds-0"));
@@ -290,9 +281,9 @@ public class ComputerTests
     public void TheDailyAdFeeIsTakenAndALapsedAdIsCancelledWithAToast()
     {
         NewStore();
-        Tap("AdsButton");
-        Tap("BuySmallAdButton");
-        Tap("BuyBigAdButton");
+        Play.Tap("AdsButton");
+        Play.Tap("BuySmallAdButton");
+        Play.Tap("BuyBigAdButton");
         // A day is 24 minutes of play; the timers are brought just short of it.
         GameScene.ads.currentTimeForSmallAds = 23.99f;
         Engine.RunSeconds(1);
@@ -314,10 +305,10 @@ public class ComputerTests
     public void ACashBagIsLentOnceAndPaidBackDailyOrAllAtOnce()
     {
         NewStore();
-        Tap("BankButton");
-        Tap("CashBag-1");
+        Play.Tap("BankButton");
+        Play.Tap("CashBag-1");
         Assert.Equal(400, Money);
-        Tap("CashBag-2");
+        Play.Tap("CashBag-2");
         Assert.Equal(400, Money);
         Assert.Equal("You already have a Cash Bag!", ToastText());
 
@@ -326,7 +317,7 @@ public class ComputerTests
         Assert.Equal(380, Money);
         Assert.Equal("180", GameScene.bank.remainingCashBagUI.text);
 
-        Tap("PayAllButton");
+        Play.Tap("PayAllButton");
         Assert.Equal(200, Money);
         Assert.False(GameScene.bank.isHaveBag);
         Assert.Equal("0", GameScene.bank.remainingCashBagUI.text);
@@ -336,8 +327,8 @@ public class ComputerTests
     public void AnInstalmentWaitsWhileMoneyIsAtTheFloorAndPayAllNeedsTheWholeRest()
     {
         NewStore();
-        Tap("BankButton");
-        Tap("CashBag-0");
+        Play.Tap("BankButton");
+        Play.Tap("CashBag-0");
         MoneyManager.instance.SetMoney(50);
         GameScene.bank.time = 23.99f;
         Engine.RunSeconds(1);
@@ -345,7 +336,7 @@ public class ComputerTests
         Assert.Equal(50, GameScene.bank.remainingAmount);
 
         MoneyManager.instance.SetMoney(40);
-        Tap("PayAllButton");
+        Play.Tap("PayAllButton");
         Assert.Equal(40, Money);
         Assert.True(GameScene.bank.isHaveBag);
     }
@@ -354,10 +345,10 @@ public class ComputerTests
     public void HiredStaffStandInTheStoreUntilFired()
     {
         NewStore(1000);
-        Tap("EmployeeButton");
-        Tap("HireCashierButton");
-        Tap("HireReStockerButton-1");
-        Tap("HireStorageManagerButton-0");
+        Play.Tap("EmployeeButton");
+        Play.Tap("HireCashierButton");
+        Play.Tap("HireReStockerButton-1");
+        Play.Tap("HireStorageManagerButton-0");
         Assert.Equal(1000 - 100 - 150 - 100, Money, 2);
         Assert.True(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
         GameObject restocker = GameScene.employees.currentRestockersInMap[1];
@@ -365,8 +356,8 @@ public class ComputerTests
         Assert.NotNull(GameScene.employees.currentStorageManagerInMap[0]);
         Assert.True(Shown("FireReStockerButton-1") && !Shown("HireReStockerButton-1"));
 
-        Tap("FireCashierButton");
-        Tap("FireReStockerButton-1");
+        Play.Tap("FireCashierButton");
+        Play.Tap("FireReStockerButton-1");
         Assert.False(GameScene.employeePage.CashierEmployeeObject.activeInHierarchy);
         Assert.True(restocker == null);
         Assert.True(Shown("HireReStockerButton-1") && Shown("HireCashierButton"));
@@ -376,9 +367,9 @@ public class ComputerTests
     public void WagesArePaidDailyAndAWorkerLeavesWhenTheyCannotBe()
     {
         NewStore(1000);
-        Tap("EmployeeButton");
-        Tap("HireCashierButton");
-        Tap("HireReStockerButton-0");
+        Play.Tap("EmployeeButton");
+        Play.Tap("HireCashierButton");
+        Play.Tap("HireReStockerButton-0");
         Assert.Equal(750, Money, 2);
 
         GameScene.employeePage.cashierTimeForCost = 23.99f;
@@ -404,21 +395,21 @@ public class ComputerTests
         NewStore(3000);
         foreach (string button in new[] { "SpaceButton", "DecorationButton", "BearButton", "StorageButton" })
         {
-            Tap("UpgradeButton");
-            Tap(button);
+            Play.Tap("UpgradeButton");
+            Play.Tap(button);
         }
-        Tap("AdsButton");
-        Tap("BuySmallAdButton");
+        Play.Tap("AdsButton");
+        Play.Tap("BuySmallAdButton");
         GameScene.ads.currentTimeForSmallAds = 5;
-        Tap("BankButton");
-        Tap("CashBag-2");
-        Tap("EmployeeButton");
-        Tap("HireCashierButton");
-        Tap("HireReStockerButton-1");
-        Tap("HireStorageManagerButton-0");
+        Play.Tap("BankButton");
+        Play.Tap("CashBag-2");
+        Play.Tap("EmployeeButton");
+        Play.Tap("HireCashierButton");
+        Play.Tap("HireReStockerButton-1");
+        Play.Tap("HireStorageManagerButton-0");
         LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 0);
-        Tap("LicensesButton");
-        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
+        Play.Tap("LicensesButton");
+        Play.Tap(Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].btn.GetComponent<Button>());
         PrefabScriptManager.instance.SetItemPrice("CatsTeddy-5", 9.5f);
         SaveLoadSystem.instance.Save();
 
@@ -438,12 +429,12 @@ public class ComputerTests
         Assert.True(GameScene.employees.currentRestockersInMap[0] == null);
         Assert.NotNull(GameScene.employees.currentStorageManagerInMap[0]);
         Assert.Equal(9.5f, PrefabScriptManager.instance.GetItemPrice("CatsTeddy-5"));
-        Tap("ItemsButton");
+        Play.Tap("ItemsButton");
         Assert.Contains(Grid(), e => e.id == "CatsTeddy-8-Prefab");
 
         // The loaded ad, once cancelled, gives its place back to the placeholders.
-        Tap("AdsButton");
-        Tap("CancelSmallAdButton");
+        Play.Tap("AdsButton");
+        Play.Tap("CancelSmallAdButton");
         Assert.True(Shown("BeforeSmallAds-0") && Shown("BeforeSmallAds-1") && !Shown("SmallAds-0"));
     }
 

@@ -19,7 +19,6 @@ public class CustomersTests
     {
         Play.Start();
         Play.NewGame(name);
-        PlayerUI.instance.CloseWelcome();
     }
 
     static void NewOpenStore(string name)
@@ -102,11 +101,7 @@ public class CustomersTests
         Engine.RunSeconds(0.06f);
     }
 
-    static void Click(Component panel, string button)
-    {
-        panel.transform.Find(button).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Engine.RunFrame();
-    }
+    static void Click(Component panel, string button) => Play.Tap(panel.transform.Find(button).GetComponent<UnityEngine.UI.Button>());
 
     [Fact]
     public void CustomersComeInWhileTheStoreIsOpenTakeWhatTheShelvesHoldAndQueueAtTheCheckout()
@@ -206,8 +201,7 @@ public class CustomersTests
         NewStore("Levels");
         Play.LookAt(GameScene.computer.transform);
         Play.Press(KeyCode.E);
-        Engine.Objects.Single(o => o.name == "EmployeeButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-        Engine.RunFrame();
+        Play.Tap("EmployeeButton");
         var overlay = Play.Find<LevelChecker>();
         Assert.True(overlay.gameObject.activeInHierarchy);
         Assert.Equal("2", overlay.lvlText.text);

@@ -21,7 +21,7 @@ public class DayTests
 
     static ChangeStoreFloorWallMaterials FloorWalls => CustomizeManager.instance.ChangeFloorWalls.GetComponentInChildren<ChangeStoreFloorWallMaterials>(true);
 
-    static void Tap(Transform buttons, int index) => buttons.GetChild(index).GetComponent<Button>().onClick.Invoke();
+    static void Tap(Transform buttons, int index) => Play.Tap(buttons.GetChild(index).GetComponent<Button>());
 
     static Material FloorMaterial => CandyStoreManager.instance.floors[0].GetComponent<Renderer>().sharedMaterial;
 
@@ -29,14 +29,8 @@ public class DayTests
 
     static string Tutorial => PlayerUI.instance.tutorialObject.GetComponentInChildren<TMP_Text>(true).text;
 
-    static void Tap(string name)
-    {
-        Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Single(b => b != null).onClick.Invoke();
-        Engine.RunFrame();
-    }
-
     static void AddToCart(string id) =>
-        Play.Find<ShoppingScript>().gridItems.GetComponentsInChildren<ItemUIPrefabScript>().Single(e => e.id == id).AddToCard();
+        Play.Tap(Play.Find<ShoppingScript>().gridItems.GetComponentsInChildren<ItemUIPrefabScript>().Single(e => e.id == id).GetComponentInChildren<Button>());
 
     static void LookAndPress(Component target)
     {
@@ -106,7 +100,7 @@ public class DayTests
         Assert.False(PlayerBody.instance.GetComponent<PlayerInteractManager>().enabled);
         Assert.False(city.isPlaying);
 
-        Esc.OpenSetting();
+        Play.Tap("SettingsButton");
         GameObject setting = (GameObject)Esc.Get("setting");
         Assert.True(setting.activeInHierarchy);
         Assert.True(setting.GetComponentInParent<SettingsScript>().Get("sensObject") is GameObject sens && sens.activeInHierarchy);
@@ -368,7 +362,6 @@ public class DayTests
         Play.Start();
         ShoppingScript.listOfItemInCard.Clear();
         Play.NewGame("Learner");
-        PlayerUI.instance.CloseWelcome();
         MoneyManager.instance.SetMoney(500);
         Assert.Equal("Go to the candy and toys store", Tutorial);
 
@@ -376,12 +369,12 @@ public class DayTests
         Assert.Equal("Order goods via computer", Tutorial);
 
         LookAndPress(GameScene.computer);
-        Tap("ItemsButton");
+        Play.Tap("ItemsButton");
         AddToCart("CatsTeddy-5-Prefab");
-        Tap("ShelvesButton");
+        Play.Tap("ShelvesButton");
         AddToCart("Shelf-0-Prefab");
-        Tap("GoToCartButton");
-        Tap("DoneButton");
+        Play.Tap("GoToCartButton");
+        Play.Tap("DoneButton");
         Play.Press(KeyCode.E);
         Assert.Equal("Wait seconds for the goods delivery vehicle to arrive", Tutorial);
 
@@ -407,7 +400,7 @@ public class DayTests
         Play.Press(KeyCode.E);
         var panel = shelf.GetComponentInChildren<SetPricecPanalScript>();
         panel.canvasPriceSlider.value = 12f;
-        panel.GetComponentInChildren<Button>(true).onClick.Invoke();
+        Play.Tap(panel.GetComponentInChildren<Button>(true));
         Assert.Equal("Open the store using the opening and closing panel", Tutorial);
 
         LookAndPress(GameScene.openCloseBanner);
@@ -421,25 +414,24 @@ public class DayTests
         Play.Start();
         ShoppingScript.listOfItemInCard.Clear();
         Play.NewGame("Played");
-        PlayerUI.instance.CloseWelcome();
         MoneyManager.instance.SetMoney(3000);
         LevelManagerScript.instance.SetLevelAndXP_SAVE(3, 2);
         LookAndPress(GameScene.computer);
-        Tap("LicensesButton");
-        Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].PressBuyButton();
-        Tap("UpgradeButton");
-        Tap("StorageButton");
-        Tap("EmployeeButton");
-        Tap("HireCashierButton");
-        Tap("ItemsButton");
+        Play.Tap("LicensesButton");
+        Play.Tap(Play.Find<LicensesScript>().gridParent.GetComponentsInChildren<LicensItemScript>()[0].btn.GetComponent<Button>());
+        Play.Tap("UpgradeButton");
+        Play.Tap("StorageButton");
+        Play.Tap("EmployeeButton");
+        Play.Tap("HireCashierButton");
+        Play.Tap("ItemsButton");
         AddToCart("CatsTeddy-5-Prefab");
         AddToCart("CircleTeddy-0-Prefab");
-        Tap("ShelvesButton");
+        Play.Tap("ShelvesButton");
         AddToCart("Shelf-0-Prefab");
-        Tap("StorageShelvesButton");
+        Play.Tap("StorageShelvesButton");
         AddToCart("StorageShelf-0-Prefab");
-        Tap("GoToCartButton");
-        Tap("DoneButton");
+        Play.Tap("GoToCartButton");
+        Play.Tap("DoneButton");
         Play.Press(KeyCode.E);
         Engine.RunSeconds(15);
 
@@ -462,7 +454,7 @@ public class DayTests
         Play.Press(KeyCode.E);
         var panel = shelf.GetComponentInChildren<SetPricecPanalScript>();
         panel.canvasPriceSlider.value = 7f;
-        panel.GetComponentInChildren<Button>(true).onClick.Invoke();
+        Play.Tap(panel.GetComponentInChildren<Button>(true));
         Play.Find<StoreCustomizationPage>().ChangeNameBannerBtn();
         CustomizeManager.instance.NameChanger.GetComponent<ChangeStoreNameBanner>().nameInput.text = "Played Sweets";
         CustomizeManager.instance.NameChanger.GetComponent<ChangeStoreNameBanner>().ApplyChanges();
@@ -491,9 +483,9 @@ public class DayTests
         Play.Start();
         Play.NewGame("First");
         MoneyManager.instance.SetMoney(2000);
-        Tap("UpgradeButton");
-        Tap("StorageButton");
-        Tap("BearButton");
+        Play.Tap("UpgradeButton");
+        Play.Tap("StorageButton");
+        Play.Tap("BearButton");
         Assert.True(Achieved("OPEN_STORAGE") && Achieved("ACTIVE_TEDDY_BEAR"));
         Assert.Equal(2, Steamworks.SteamUserStats.storedCount);
 
@@ -505,9 +497,9 @@ public class DayTests
         Play.WaitForScene("Loppy");
         Play.NewGame("Second");
         MoneyManager.instance.SetMoney(2000);
-        Tap("UpgradeButton");
-        Tap("StorageButton");
-        Tap("BearButton");
+        Play.Tap("UpgradeButton");
+        Play.Tap("StorageButton");
+        Play.Tap("BearButton");
         Assert.Equal(2, Steamworks.SteamUserStats.storedCount);
     }
 }

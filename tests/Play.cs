@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,26 +38,37 @@ public static class Play
 
     public static string SaveFolder => System.IO.Path.Combine(DataPath, "PELNETOSAVE");
 
-    /// <summary>New game from the lobby: types the name, presses Create and waits for the store.</summary>
+    /// <summary>New game from the lobby: types the name, presses Create, waits for the store and closes its welcome panel.</summary>
     public static void NewGame(string storeName)
     {
-        Find<MainMenuManager>().OnClickNewGame();
-        var newGame = Find<NewGameScript>();
-        newGame.nameInput.text = storeName;
-        newGame.PressCreate();
+        Tap("NewGameButton");
+        Find<NewGameScript>().nameInput.text = storeName;
+        Tap("CreateButton");
         WaitForScene("Game");
+        Tap("CloseWelcomeButton");
     }
 
     /// <summary>Continue from the lobby: opens "Your games" and joins the save with that name.</summary>
     public static void Continue(string storeName)
     {
-        Find<MainMenuManager>().OnClickContinue();
-        Engine.RunFrame();
+        Tap("ContinueButton");
         var entry = Engine.Objects.SelectMany(o => o.GetComponents<AvilableGameItemScript>())
             .First(e => e.gameObject.activeInHierarchy && e.GetComponentsInChildren<TMPro.TMP_Text>().Any(t => t.text.Contains(storeName)));
-        entry.JoinButton();
+        Tap(entry.GetComponentInChildren<Button>());
         WaitForScene("Game");
     }
+
+    /// <summary>Clicks a button as Unity's event system does, only where it is on screen and interactable.</summary>
+    public static void Tap(Button button)
+    {
+        Assert.True(button.gameObject.activeInHierarchy && button.enabled && button.interactable, button.name + " can't be pressed");
+        button.onClick.Invoke();
+        Engine.RunFrame();
+    }
+
+    /// <summary>Clicks the button of that name that is on screen.</summary>
+    public static void Tap(string name) =>
+        Tap(Engine.Objects.Where(o => o.name == name && o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Single(b => b != null));
 
     public static void WaitForScene(string name)
     {

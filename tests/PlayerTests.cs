@@ -10,7 +10,6 @@ public class PlayerTests
     {
         Play.Start();
         Play.NewGame("Sweets");
-        PlayerUI.instance.CloseWelcome();
         Engine.RunFrame();
         return PlayerBody.instance;
     }
@@ -85,7 +84,6 @@ public class PlayerTests
         Play.Start();
         PlayerPrefs.SetFloat("Sens", 2);
         Play.NewGame("Sweets");
-        PlayerUI.instance.CloseWelcome();
         Transform body = PlayerBody.instance.transform, cam = PlayerBody.instance.GetPlayerCamera().transform;
         float yaw = body.eulerAngles.y;
 

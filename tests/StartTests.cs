@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.Localization.Settings;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -24,31 +23,30 @@ public class StartTests
     /// <summary>Types a name and presses Create in the new game panel.</summary>
     static NewGameScript Create(string storeName)
     {
-        Play.Find<MainMenuManager>().OnClickNewGame();
+        Play.Tap("NewGameButton");
         var newGame = Play.Find<NewGameScript>();
         newGame.nameInput.text = storeName;
-        newGame.PressCreate();
+        Play.Tap("CreateButton");
         return newGame;
     }
+
+    static void Close(string panel) => Play.Tap(Obj(panel).transform.Find("CloseButton").GetComponent<Button>());
 
     [Fact]
     public void MainMenuButtonsShowOnlyTheirOwnPanelAndExitQuits()
     {
         Play.Start();
-        var menu = Play.Find<MainMenuManager>();
-        System.Action[] buttons = { menu.OnClickNewGame, menu.OnClickContinue, menu.OnClickSetting, menu.OnClickExit };
+        string[] buttons = { "NewGameButton", "ContinueButton", "SettingsButton", "ExitButton" };
         for (int i = 0; i < buttons.Length; i++)
         {
-            buttons[i]();
-            Engine.RunFrame();
+            Play.Tap(buttons[i]);
             Assert.Equal(panels.Select((p, j) => j == i), panels.Select(p => Obj(p).activeSelf));
         }
 
-        Play.Find<Exit>().CloseExit();
+        Close("ExitPanel");
         Assert.False(Obj("ExitPanel").activeSelf);
-        menu.OnClickExit();
-        Play.Find<Exit>().ExitFromGame();
-        Engine.RunFrame();
+        Play.Tap("ExitButton");
+        Play.Tap("QuitButton");
         Assert.True(Engine.HasQuit);
     }
 
@@ -57,7 +55,6 @@ public class StartTests
     {
         Play.Start();
         Create("Sweets");
-        Engine.RunFrame();
         Assert.False(Obj("MainMenu").activeSelf);
         Assert.True(Obj("LoadingScreen").activeSelf);
         Assert.Equal(0.5f, Named<Slider>("LoadingSlider").value);
@@ -104,13 +101,9 @@ public class StartTests
         Play.Restart();
         File.WriteAllText(System.IO.Path.Combine(Play.SaveFolder, "steam_autocloud.vdf"), "");
 
-        var menu = Play.Find<MainMenuManager>();
-        menu.OnClickContinue();
-        Engine.RunFrame();
-        Play.Find<YourGamesScript>().CloseYourGames();
-        Engine.RunFrame();
-        menu.OnClickContinue();
-        Engine.RunFrame();
+        Play.Tap("ContinueButton");
+        Close("YourGamesPanel");
+        Play.Tap("ContinueButton");
         Assert.Equal(new[] { "1-", "2-" }, Entries().Select(e => e.number.text).OrderBy(n => n));
         Assert.Equal(new[] { "Candy", "Sweets" }, Entries().Select(e => e.gameName.text).OrderBy(n => n));
 
@@ -125,8 +118,7 @@ public class StartTests
     public void SettingsAreKeptAndAppliedAtTheNextStart()
     {
         Play.Start();
-        Play.Find<MainMenuManager>().OnClickSetting();
-        Engine.RunFrame();
+        Play.Tap("SettingsButton");
         Assert.False(Obj("Sensitivity").activeSelf);
         Named<Slider>("SfxSlider").value = -12f;
         Named<Slider>("SensSlider").value = 8f;
@@ -134,7 +126,7 @@ public class StartTests
         Named<Toggle>("VSyncToggle").isOn = true;
         Named<TMP_Dropdown>("FpsRateDropdown").value = 2;
         Named<TMP_Dropdown>("ResolutionsDropdown").value = 0;
-        Play.Find<SettingsScript>().CloseSetting();
+        Close("SettingsPanel");
         Assert.False(Obj("SettingsPanel").activeSelf);
 
         // A new run of the game: the engine's own settings start from their defaults, the screen
@@ -156,12 +148,6 @@ public class StartTests
         Screen.SetResolution(1920, 1080, true);
 
         Play.NewGame("Sweets");
-        if (Play.Find<SettingsScript>() == null)
-        {
-            // The pause menu's settings panel (issue 8) is this prefab; built here until "Game" holds it.
-            LoppyScene.Settings(GameScene.hud.transform, new AudioMixer());
-            Engine.RunFrame();
-        }
         var settings = Play.Find<SettingsScript>();
         Assert.True(((GameObject)settings.Get("sensObject")).activeSelf);
         Assert.Equal(8f, ((Slider)settings.Get("sensSlider")).value);
@@ -201,8 +187,8 @@ public class StartTests
         System.Console.SetOut(output);
         try
         {
-            Named<Button>("DiscordButton").onClick.Invoke();
-            Named<Button>("SteamButton").onClick.Invoke();
+            Play.Tap("DiscordButton");
+            Play.Tap("SteamButton");
         }
         finally
         {

@@ -8,7 +8,6 @@ public class StockingTests
     {
         Play.Start();
         Play.NewGame("Sweets");
-        PlayerUI.instance.CloseWelcome();
     }
 
     /// <summary>What the delivery truck leaves in the store (CarDeliveryEngine): a shelf, a storage shelf or a box of items.</summary>
@@ -208,7 +207,7 @@ public class StockingTests
         Assert.Equal("14", panel.canvasPriceText.text);
         Assert.Equal("7.5", panel.profitNumber.text);
         Assert.Equal(7, TutorialManager.instance.indexTutorialToCheck);
-        panel.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+        Play.Tap(panel.GetComponentInChildren<UnityEngine.UI.Button>(true));
 
         Assert.False(panel.gameObject.activeSelf);
         Assert.True(PlayerBody.instance.GetComponent<PlayerMovement>().enabled);
@@ -356,7 +355,7 @@ public class StockingTests
         Face(Banner(slot).transform);
         Play.Press(KeyCode.E);
         slot.GetComponentInChildren<SetPricecPanalScript>().canvasPriceSlider.value = 9f;
-        slot.GetComponentInChildren<UnityEngine.UI.Button>(true).onClick.Invoke();
+        Play.Tap(slot.GetComponentInChildren<UnityEngine.UI.Button>(true));
         Play.Press(KeyCode.F);
         TakeBox(Deliver("BigCake-3", new Vector3(12, 0.5f, -4)));
         Face(storage.GetComponent<StorageShelfScript>().Slots[3].transform);

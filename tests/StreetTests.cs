@@ -8,7 +8,6 @@ public class StreetTests
     {
         Play.Start();
         Play.NewGame("Street");
-        PlayerUI.instance.CloseWelcome();
         return Play.Find<T>();
     }
 
@@ -218,12 +217,9 @@ public class StreetTests
     {
         Play.Start();
         var loader = Play.Find<RandomImageLoader>();
-        Play.Find<MainMenuManager>().OnClickNewGame();
-        var newGame = Play.Find<NewGameScript>();
-        newGame.nameInput.text = "Street";
-        newGame.PressCreate();
-
-        Engine.RunFrame();
+        Play.Tap("NewGameButton");
+        Play.Find<NewGameScript>().nameInput.text = "Street";
+        Play.Tap("CreateButton");
         Assert.True(loader.gameObject.activeInHierarchy);
         Assert.Contains(loader.displayImage.sprite, loader.images);
     }
