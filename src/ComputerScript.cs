@@ -35,10 +35,11 @@ public class ComputerScript : MonoBehaviour
             newCamera.transform.position = Vector3.Slerp(newCamera.transform.position, PlayerBody.instance.playerCamera.transform.position, timeToSlerp * 10 * Time.deltaTime);
             newCamera.transform.rotation = Quaternion.Slerp(newCamera.transform.rotation, PlayerBody.instance.playerCamera.transform.rotation, timeToSlerp * 10 * Time.deltaTime);
         }
-        // Escape turns the player camera back on and drops newCamera, but isUseComputer stays true
-        // and movement is still disabled.
+        // Escape turns the player camera back on, drops newCamera and marks the computer as no
+        // longer in use; movement is still disabled.
         if (isUseComputer && Input.GetKeyDown(KeyCode.Escape))
         {
+            isUseComputer = false;
             PlayerBody.instance.playerCamera.GetComponent<Camera>().enabled = true;
             PlayerBody.instance.DisableEnablePlayerMovement(false);
             computerCamera.SetActive(false);

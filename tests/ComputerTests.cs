@@ -51,6 +51,16 @@ public class ComputerTests
         Assert.False(screenCamera.activeSelf);
         Assert.True(player.playerCamera.GetComponent<Camera>().enabled);
         Assert.True(player.GetComponent<PlayerMovement>().enabled);
+
+        // Escape leaves the computer too; after Resume a single E uses it again.
+        UseComputer();
+        Play.Press(KeyCode.Escape);
+        Assert.False(screenCamera.activeSelf);
+        Play.Tap("ResumeButton");
+        UseComputer();
+        Engine.RunSeconds(1);
+        Assert.True(screenCamera.activeSelf);
+        Assert.False(player.playerCamera.GetComponent<Camera>().enabled);
     }
 
     [Fact]
