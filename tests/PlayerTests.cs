@@ -146,20 +146,26 @@ public class PlayerTests
     public void EPicksUpABoxAndFThrowsIt()
     {
         PlayerBody player = NewStore();
-        CardboardScript box = Box(new Vector3(0, 0.2f, -2));
+        CardboardScript box = Box(new Vector3(0, 0.2f, 4));
 
         LookAndPress(box);
         Assert.True(player.HandsFull());
         Assert.Same(box.gameObject, player.theObjectInHands);
         Assert.Same(player.CenterHandsTransform(), box.transform.parent);
         Engine.RunSeconds(1);
-        Assert.True(Vector3.Distance(box.transform.position, player.CenterHandsTransform().position) < 0.1f);
+        Vector3 dropped = box.transform.position;
+        Assert.True(Vector3.Distance(dropped, player.CenterHandsTransform().position) < 0.1f);
 
         Play.Press(KeyCode.F);
         Assert.False(player.HandsFull());
         Assert.Null(box.transform.parent);
+        Engine.RunSeconds(3);
+        Vector3 lying = box.transform.position;
         Engine.RunSeconds(1);
-        Assert.InRange(box.transform.position.y, 0.17f, 0.18f);
+        Assert.True(Vector3.Distance(lying, box.transform.position) < 0.001f, "still sliding at " + box.transform.position);
+        Assert.InRange(lying.y, 0.17f, 0.18f);
+        // Behind the door (z 0), a few steps from where it left the hands.
+        Assert.True(lying.z > 0 && Vector3.Distance(lying, dropped) < 3, "lies at " + lying);
     }
 
     [Fact]

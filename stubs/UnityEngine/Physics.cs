@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine's physics: a collider is its object's box (a unit box scaled by the
 // transform); Raycast finds the nearest one on the ray; triggers report enter and exit of
 // overlapping boxes; a Rigidbody moves by its velocity under gravity and rests on the collider
-// under it. WheelCollider drives its body forward by its torque.
+// under it, where friction stops its sliding. WheelCollider drives its body forward by its torque.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -149,6 +149,12 @@ namespace UnityEngine
                 {
                     step.y = hit.point.y + half - pos.y;
                     velocity.y = 0;
+                    // Friction (about half of gravity) slows the sliding; a body on wheels rolls instead.
+                    float slow = -0.5f * Physics.gravity.y * dt;
+                    if (GetComponentInChildren<WheelCollider>() == null)
+                    {
+                        velocity = velocity.magnitude <= slow ? Vector3.zero : velocity - velocity.normalized * slow;
+                    }
                 }
             }
             transform.position = pos + step;
