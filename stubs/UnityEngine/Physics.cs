@@ -149,10 +149,10 @@ namespace UnityEngine
                 {
                     step.y = hit.point.y + half - pos.y;
                     velocity.y = 0;
-                    // Friction (about half of gravity) slows the sliding; a body on wheels rolls instead.
-                    float slow = -0.5f * Physics.gravity.y * dt;
+                    // Friction (half of gravity) slows the sliding; a body on wheels rolls instead.
                     if (GetComponentInChildren<WheelCollider>() == null)
                     {
+                        float slow = -0.5f * Physics.gravity.y * dt;
                         velocity = velocity.magnitude <= slow ? Vector3.zero : velocity - velocity.normalized * slow;
                     }
                 }
