@@ -245,108 +245,122 @@ public class SaveLoadSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike the store shelves there is no try around each shelf here, so an exception on one
-    /// shelf escapes this method and leaves later storage shelves unsaved for this save.
+    /// As with the store shelves, a shelf that throws while being read is left out of this save
+    /// and the rest are still saved.
     /// </summary>
     private void StorageShelfSaver()
     {
         foreach(GameObject go in CustomerAiManager.instance.StorageShelvesOwned)
         {
-            StorageShelfSave sss = new StorageShelfSave(go.name, go.GetComponent<StorageShelfScript>().isTheShelfBuilded, go.transform.position, go.transform.rotation);
-            foreach(GameObject slot in go.GetComponent<StorageShelfScript>().Slots)
+            try
             {
-                try
+                StorageShelfSave sss = new StorageShelfSave(go.name, go.GetComponent<StorageShelfScript>().isTheShelfBuilded, go.transform.position, go.transform.rotation);
+                foreach(GameObject slot in go.GetComponent<StorageShelfScript>().Slots)
                 {
-                    string holderID = "";
                     try
                     {
-                        holderID = slot.GetComponent<StorageShelfSlot>().imgBanner.GetComponent<ImgBannerScript>().itemNameId;
+                        string holderID = "";
+                        try
+                        {
+                            holderID = slot.GetComponent<StorageShelfSlot>().imgBanner.GetComponent<ImgBannerScript>().itemNameId;
+                        }
+                        catch
+                        {
+
+                        }
+                        if(slot.transform.GetComponent<StorageShelfSlot>().IsSlotEmpty())
+                            sss.slots.Add(new StorageSlotSave("Empty", "Empty", 0, false, holderID));
+                        else{
+                            // A box that sits in a slot but holds nothing is saved with its name and
+                            // "Empty" items, so the box itself is spawned again on load.
+                            if(slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().IsBoxEmpty())
+                                sss.slots.Add(new StorageSlotSave(
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.name, 
+                                    "Empty", 
+                                    0, 
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().isOpen,
+                                    holderID));
+                            else
+                                sss.slots.Add(new StorageSlotSave(
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.name, 
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().GetCurrentItemID_SAVE(), 
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().GetCountItem_SAVE(),
+                                    slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().isOpen,
+                                    holderID));
+                        }
                     }
                     catch
                     {
 
                     }
-                    if(slot.transform.GetComponent<StorageShelfSlot>().IsSlotEmpty())
-                        sss.slots.Add(new StorageSlotSave("Empty", "Empty", 0, false, holderID));
-                    else{
-                        // A box that sits in a slot but holds nothing is saved with its name and
-                        // "Empty" items, so the box itself is spawned again on load.
-                        if(slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().IsBoxEmpty())
-                            sss.slots.Add(new StorageSlotSave(
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.name, 
-                                "Empty", 
-                                0, 
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().isOpen,
-                                holderID));
-                        else
-                            sss.slots.Add(new StorageSlotSave(
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.name, 
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().GetCurrentItemID_SAVE(), 
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().GetCountItem_SAVE(),
-                                slot.transform.GetComponent<StorageShelfSlot>().cardboardInSlot.GetComponent<CardboardScript>().isOpen,
-                                holderID));
-                    }
                 }
-                catch
-                {
-
-                }
+                AllData.storageShelves.Add(sss);
             }
-            AllData.storageShelves.Add(sss);
+            catch
+            {
+
+            }
         }
     }
 
     /// <summary>
-    /// Nothing catches an exception outside the slot loop, so a missing prefab stops the rest of
-    /// the storage shelves from loading.
+    /// As with the store shelves, a shelf that fails to load, such as one whose prefab is missing,
+    /// is skipped and the rest still load.
     /// </summary>
     private void StorageShelfLoader()
     {
         foreach(StorageShelfSave sss in AllData.storageShelves)
         {
-            GameObject storageShelf = Instantiate(PrefabScriptManager.instance.GetStorageShelfPrefab(sss.shelfID), sss.shelfPos, sss.shelfRot);
-            storageShelf.GetComponent<StorageShelfScript>().isTheShelfBuilded = sss.isBuilded;
-            for(int i = 0; i < sss.slots.Count; i++)
+            try
             {
-                try
+                GameObject storageShelf = Instantiate(PrefabScriptManager.instance.GetStorageShelfPrefab(sss.shelfID), sss.shelfPos, sss.shelfRot);
+                storageShelf.GetComponent<StorageShelfScript>().isTheShelfBuilded = sss.isBuilded;
+                for(int i = 0; i < sss.slots.Count; i++)
                 {
-                    if(sss.slots[i].cardboardID != "Empty")
+                    try
                     {
-                        // The prefab index is read from the box's saved name after the first '-'.
-                        // For example, "Box-3" gives 3, and a name without '-' throws, so that
-                        // slot is skipped.
-                        string cardboardString = sss.slots[i].cardboardID.Split('-')[1];
-                        int cardboardInt = int.Parse(cardboardString);
-                        GameObject box = Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(cardboardInt));
-                        if(sss.slots[i].itemID != "Empty")
+                        if(sss.slots[i].cardboardID != "Empty")
                         {
-                            box.GetComponent<CardboardScript>().FillCardboardWithSomeItemsOnCreate_SAVE(sss.slots[i].itemID, 
-                                sss.slots[i].countInBox);
+                            // The prefab index is read from the box's saved name after the first '-'.
+                            // For example, "Box-3" gives 3, and a name without '-' throws, so that
+                            // slot is skipped.
+                            string cardboardString = sss.slots[i].cardboardID.Split('-')[1];
+                            int cardboardInt = int.Parse(cardboardString);
+                            GameObject box = Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(cardboardInt));
+                            if(sss.slots[i].itemID != "Empty")
+                            {
+                                box.GetComponent<CardboardScript>().FillCardboardWithSomeItemsOnCreate_SAVE(sss.slots[i].itemID, 
+                                    sss.slots[i].countInBox);
+                            }
+                            else
+                            {
+                                box.GetComponent<CardboardScript>().RefreshCurrentItemImage();
+                                box.GetComponent<CardboardScript>().RefreshItemCounterText();                        
+                            }
+                            // The saved open flag is inverted before it is assigned. The same negation
+                            // appears in the floor-box loader, so both paths stay consistent with each
+                            // other.
+                            box.GetComponent<CardboardScript>().isOpen = !sss.slots[i].isOpen;
+                            storageShelf.GetComponent<StorageShelfScript>().Slots[i].GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_SAVE(
+                                box, sss.slots[i].lastItemID);
                         }
                         else
                         {
-                            box.GetComponent<CardboardScript>().RefreshCurrentItemImage();
-                            box.GetComponent<CardboardScript>().RefreshItemCounterText();                        
-                        }
-                        // The saved open flag is inverted before it is assigned. The same negation
-                        // appears in the floor-box loader, so both paths stay consistent with each
-                        // other.
-                        box.GetComponent<CardboardScript>().isOpen = !sss.slots[i].isOpen;
-                        storageShelf.GetComponent<StorageShelfScript>().Slots[i].GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_SAVE(
-                            box, sss.slots[i].lastItemID);
+                            storageShelf.GetComponent<StorageShelfScript>().Slots[i].GetComponent<StorageShelfSlot>().imgBanner.GetComponent<ImgBannerScript>()
+                                .SetImage(sss.slots[i].lastItemID);
+                        }                    
                     }
-                    else
+                    catch
                     {
-                        storageShelf.GetComponent<StorageShelfScript>().Slots[i].GetComponent<StorageShelfSlot>().imgBanner.GetComponent<ImgBannerScript>()
-                            .SetImage(sss.slots[i].lastItemID);
-                    }                    
-                }
-                catch
-                {
 
+                    }
                 }
+                CustomerAiManager.instance.StorageShelvesOwned.Add(storageShelf);
             }
-            CustomerAiManager.instance.StorageShelvesOwned.Add(storageShelf);
+            catch
+            {
+
+            }
         }
     }
 

@@ -55,9 +55,9 @@ public class SaveSystemRecipient : MonoBehaviour
                 SaveLoadSystem.instance.currentStatus = "";
             }
         }
-        catch
+        catch (System.Exception e)
         {
-
+            Debug.LogError(e);
         }
     }
 
@@ -135,9 +135,9 @@ public class SaveSystemRecipient : MonoBehaviour
         {
             SaveLoadSystem.instance.Save();    
         }
-        catch
+        catch (System.Exception e)
         {
-
+            Debug.LogError(e);
         }
         // Runs after the save, so the defaults written here never reach the file.
         InitSettings();

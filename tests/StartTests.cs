@@ -107,11 +107,34 @@ public class StartTests
         Assert.Equal(new[] { "1-", "2-" }, Entries().Select(e => e.number.text).OrderBy(n => n));
         Assert.Equal(new[] { "Candy", "Sweets" }, Entries().Select(e => e.gameName.text).OrderBy(n => n));
 
+        // A storage shelf whose prefab can't be found is skipped; the rest of the store still loads.
+        string sweets = System.IO.Path.Combine(Play.SaveFolder, "Sweets.ox");
+        var data = JsonUtility.FromJson<DataClass>(File.ReadAllText(sweets));
+        data.storageShelves.Add(new StorageShelfSave("StorageShelf-9-Prefab(Clone)", true, Vector3.zero, Quaternion.identity));
+        File.WriteAllText(sweets, JsonUtility.ToJson(data, true));
+
         Play.Continue("Sweets");
         Assert.Equal(255f, MoneyManager.instance.GetMoney());
         Assert.Equal(2, LevelManagerScript.instance.GetLevel());
         Assert.Equal(7, LevelManagerScript.instance.GetXP());
         Assert.Equal("2", GameScene.hud.levelText.text);
+
+        // A save that can't be read opens the store with the defaults and reports why.
+        Play.Restart();
+        File.WriteAllText(System.IO.Path.Combine(Play.SaveFolder, "Broken.ox"), "{");
+        var errors = new StringWriter();
+        TextWriter console = System.Console.Error;
+        System.Console.SetError(errors);
+        try
+        {
+            Play.Continue("Broken");
+        }
+        finally
+        {
+            System.Console.SetError(console);
+        }
+        Assert.Equal(200f, MoneyManager.instance.GetMoney());
+        Assert.Contains("Error: System.Text.Json.JsonException", errors.ToString());
     }
 
     [Fact]
