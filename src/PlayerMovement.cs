@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Rigidbody-driven first-person controller; look and movement run in FixedUpdate, while jump,
+/// Rigidbody-driven first-person controller; movement runs in FixedUpdate, while look, jump,
 /// crouch and footsteps run in Update.
 /// </summary>
 public class PlayerMovement : MonoBehaviour
@@ -58,6 +58,7 @@ public class PlayerMovement : MonoBehaviour
     }
     private void Update()
     {
+          RotatCamera();
           Jump();
           Crouch();
           checkFromTag();
@@ -66,8 +67,6 @@ public class PlayerMovement : MonoBehaviour
 
     private void FixedUpdate()
     {
-          RotatCamera();
-
           float horizotalMovement = Input.GetAxis("Horizontal");
           float ForwardMovement = Input.GetAxis("Vertical");
           current = rb.velocity;
@@ -78,9 +77,9 @@ public class PlayerMovement : MonoBehaviour
           // of 5 on x, at most 2 is applied this step.
           vChange = moveVector - current;
 
-          // Only the upper bound switches to maxForceShift; the lower bound stays -maxForce.
-          vChange.x = Mathf.Clamp(vChange.x,-maxForce,Input.GetKey(KeyCode.LeftShift) ? maxForceShift : maxForce);
-          vChange.z = Mathf.Clamp(vChange.z,-maxForce,Input.GetKey(KeyCode.LeftShift) ? maxForceShift : maxForce);
+          // Both bounds switch to maxForceShift while Shift is held.
+          vChange.x = Mathf.Clamp(vChange.x,Input.GetKey(KeyCode.LeftShift) ? -maxForceShift : -maxForce,Input.GetKey(KeyCode.LeftShift) ? maxForceShift : maxForce);
+          vChange.z = Mathf.Clamp(vChange.z,Input.GetKey(KeyCode.LeftShift) ? -maxForceShift : -maxForce,Input.GetKey(KeyCode.LeftShift) ? maxForceShift : maxForce);
           // Zeroed so movement never cancels gravity or a jump.
           vChange.y = 0f;
 
@@ -122,7 +121,7 @@ public class PlayerMovement : MonoBehaviour
         }
         else 
         {
-          isGrounded = true;
+          isGrounded = Physics.Raycast(transform.position,-Vector3.up,1.2f);
         }
     }
 
@@ -160,8 +159,8 @@ public class PlayerMovement : MonoBehaviour
 
         if(walkTimer > maxTime)
         {
-        // && binds tighter than ||, so isGrounded only guards the D key.
-        if(Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D) && isGrounded)
+        // Steps sound only while a movement key is held on the ground.
+        if((Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.S) || Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D)) && isGrounded)
         {
         maxTime = 0.41f;
         if(groundName == "WoodGround")

@@ -102,6 +102,13 @@ public class PlayerTests
         Input.SetAxis("Mouse Y", 0);
         // Looking up stops straight overhead.
         Assert.Equal(1f, cam.forward.y, 2);
+
+        // A frame's mouse movement turns the view once, whatever the physics rate.
+        Time.fixedDeltaTime = 0.01f;
+        Input.SetAxis("Mouse X", 1);
+        Engine.RunFrame();
+        Input.SetAxis("Mouse X", 0);
+        Assert.Equal(yaw + 18, body.eulerAngles.y, 2);
     }
 
     [Fact]

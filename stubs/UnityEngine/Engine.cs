@@ -189,6 +189,7 @@ namespace UnityEngine
             HasQuit = false;
             Application.quitRequested = false;
             Time.timeScale = 1f;
+            Time.fixedDeltaTime = 0.02f;
             Time.time = 0;
             Time.unscaledTime = 0;
             Time.frameCount = 0;
