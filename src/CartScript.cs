@@ -30,9 +30,9 @@ public class CartScript : MonoBehaviour
 
     public void DisplayItem()
     {
-        // This uses the rows still present before they are cleared; the loop below hides the empty
-        // notice again whenever items exist.
-        if (itemsInCard.transform.childCount > 0)
+        // The notice follows the cart list, not the old rows, which are only destroyed at the end of
+        // the frame; the loop below hides it again whenever items exist.
+        if (ShoppingScript.listOfItemInCard.Count > 0)
         {
             emptyCartObject.SetActive(false);
         }

@@ -11,8 +11,11 @@ public class ChangeLanguage : MonoBehaviour
     // Start is called before the first frame update
     private IEnumerator Start()
     {
-        // An out-of-range or missing saved index throws here, and the empty catch lets the default
-        // locale stand instead of stopping the coroutine.
+        // The saved locale and the option list below are only read once localization has finished
+        // initializing and loaded its locale list.
+        yield return LocalizationSettings.InitializationOperation;
+        // An out-of-range saved index throws here, and the empty catch lets the default locale
+        // stand instead of stopping the coroutine.
         try
         {
             int index = PlayerPrefs.GetInt("LangIndex", 1);
@@ -21,8 +24,6 @@ public class ChangeLanguage : MonoBehaviour
         catch
         {
         }
-        // The option list below is only built once localization has finished initializing.
-        yield return LocalizationSettings.InitializationOperation;
 
         int selected = 0;
         var options = new List<TMP_Dropdown.OptionData>();

@@ -22,9 +22,14 @@ public class ImgBannerScript : MonoBehaviour
         try
         {
             itemNameId = id;
-            if (id != "" || id != "Empty")
+            if (id != "" && id != "Empty")
             {
                 lastItemImg.sprite = ImageScriptManager.instance.GetItemImage(itemNameId);
+            }
+            else
+            {
+                // A placeholder id clears the banner instead of being looked up.
+                RemoveImg();
             }
         }
         catch (System.Exception e)

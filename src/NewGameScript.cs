@@ -109,11 +109,12 @@ public class NewGameScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Rejects names holding any of # % ^ &amp; * @ " ! or the word "steam" in any letter case.
+    /// Rejects names holding any of # % ^ &amp; * @ " ! / \ or the word "steam" in any letter case;
+    /// without the folder separators the save file stays inside the save folder.
     /// </summary>
     private bool CheckIfNameIsGood()
     {
-        if (nameInput.text.Contains("#") || nameInput.text.Contains("%") || nameInput.text.Contains("^") || nameInput.text.Contains("&") || nameInput.text.Contains("*") || nameInput.text.Contains("@") || nameInput.text.Contains("\"") || nameInput.text.Contains("!") || nameInput.text.ToLower().Contains("steam"))
+        if (nameInput.text.Contains("#") || nameInput.text.Contains("%") || nameInput.text.Contains("^") || nameInput.text.Contains("&") || nameInput.text.Contains("*") || nameInput.text.Contains("@") || nameInput.text.Contains("\"") || nameInput.text.Contains("!") || nameInput.text.Contains("/") || nameInput.text.Contains("\\") || nameInput.text.ToLower().Contains("steam"))
         {
             return false;
         }

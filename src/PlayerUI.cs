@@ -82,14 +82,14 @@ public class PlayerUI : MonoBehaviour
         public void ActiveWelcome()
         {
           welcomeObject.SetActive(true);
+          welcomeObject.transform.localScale = Vector3.one;
           // Movement stays locked until CloseWelcome.
           PlayerBody.instance.DisableEnablePlayerMovement(false);
         }
 
         public void CloseWelcome()
         {
-          // Scaled to zero and left active, so ActiveWelcome's SetActive(true) will not make it
-          // visible again on its own.
+          // Scaled to zero and left active; ActiveWelcome scales it back up.
           welcomeObject.transform.LeanScale(Vector2.zero,.3f);
           PlayerBody.instance.DisableEnablePlayerMovement(true);
         }
@@ -100,6 +100,7 @@ public class PlayerUI : MonoBehaviour
         public void ActiveTutorial()
         {
           tutorialObject.SetActive(true);
+          tutorialObject.transform.localScale = Vector3.one;
         }
 
         public void CloseTutorial()

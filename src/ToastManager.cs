@@ -424,9 +424,9 @@ private Dictionary<string, string> ToastTurkish = new Dictionary<string, string>
         // second shrink afterwards, one toast takes about 2.5 seconds from start to fully hidden.
         yield return new WaitForSeconds(2);
         PlayerUI.instance.toastObject.transform.LeanScale(Vector2.zero, 0.3f);
-        // The flag is cleared as soon as the shrink tween starts, not when it ends, so a new toast
-        // can begin within the 0.3 second shrink and its grow tween will run on the same transform
-        // while the shrink is still going.
+        // The flag is cleared only when the shrink tween ends, so a new toast's grow tween never
+        // runs on the same transform while the shrink is still going.
+        yield return new WaitForSeconds(0.3f);
         isRun = false;
 
     }
