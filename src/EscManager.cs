@@ -38,12 +38,15 @@ public class EscManager : MonoBehaviour
 
     public void BackToLoppy()
     {
-        // A failed save is swallowed so leaving the game still goes ahead.
+        // A failed save is reported, and leaving the game still goes ahead.
         try
         {
             SaveLoadSystem.instance.Save();
         }
-        catch { }
+        catch (System.Exception e)
+        {
+            Debug.LogError(e);
+        }
         SceneManager.LoadScene("Loppy");
     }
 
@@ -58,7 +61,10 @@ public class EscManager : MonoBehaviour
         {
             SaveLoadSystem.instance.Save();
         }
-        catch { }
+        catch (System.Exception e)
+        {
+            Debug.LogError(e);
+        }
         Application.Quit();
     }
 
