@@ -183,8 +183,7 @@ public static partial class GameScene
         {
             GameObject go = Make.Obj("Pedestrian-" + i + "-Prefab");
             go.AddComponent<NavMeshAgent>().speed = 1.5f;
-            // Walks on by root motion after a stop at an action point.
-            go.AddComponent<Animator>().applyRootMotion = true;
+            go.AddComponent<Animator>();
             go.AddComponent<AudioSource>().loop = true;
             characters.Add(Engine.MakePrefab(go));
         }

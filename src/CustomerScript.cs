@@ -371,8 +371,8 @@ public class CustomerScript : MonoBehaviour
         return shelfPoint.GetComponent<ShelfPointScript>().GetItemFromAnySlot();
     }
     /// <summary>
-    /// Stopping also sets isStopped and clears the agent path. Walking changes only the animator
-    /// flag and root motion.
+    /// Stopping also sets isStopped and clears the agent path. Walking sets the animator flag and
+    /// root motion and clears isStopped, so the agent moves again after a stop.
     /// </summary>
     void WalkOrStop(bool walk)
     {
@@ -380,6 +380,7 @@ public class CustomerScript : MonoBehaviour
         {
             animator.SetBool("Walk", true);
             animator.applyRootMotion = true;
+            navMeshAgent.isStopped = false;
         }
         else
         {

@@ -46,6 +46,7 @@ public class NotCustomerWithActions : MonoBehaviour
     {
         if (walk && path != null && indexOfPoint >= 0&&indexOfPoint< path.childCount)
         {
+            navMeshAgent.isStopped = false;
             navMeshAgent.SetDestination(path.GetChild(indexOfPoint).position);
         }
     }

@@ -127,6 +127,20 @@ public class CustomersTests
     }
 
     [Fact]
+    public void ACustomerWhoEmptiedOneShelfWalksOnToAnother()
+    {
+        NewOpenStore("Two");
+        ShelfSlot[] slots = { StockedShelf("CatsTeddy-5", 1, new Vector3(-7, 0, 4)), StockedShelf("CatsTeddy-5", 1, new Vector3(-3, 0, 4)) };
+        // With this seed the first customer means to take more than one item.
+        UnityEngine.Random.InitState(1);
+        RunUntil(() => Play.Find<CustomerScript>() != null, 16);
+        var customer = Play.Find<CustomerScript>();
+
+        RunUntil(() => customer.TheItemsCustomerNeedBuyIt.Count == 2, 30);
+        Assert.All(slots, s => Assert.True(s.IsSlotEmpty()));
+    }
+
+    [Fact]
     public void WithTheStoreClosedCustomersPassByTheDoor()
     {
         NewStore("Closed");

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.AI: there is no navmesh, so an agent walks in a straight line to its
-// destination at its speed. A stopped agent also walks while its Animator drives it by root
-// motion with the "Walk" flag, as the game's characters do after a stop.
+// destination at its speed. A stopped agent stays put until isStopped is cleared, as in Unity; the
+// placeholder clips carry no root motion, so an Animator moves nothing.
 using System;
 
 namespace UnityEngine.AI
@@ -45,9 +45,7 @@ namespace UnityEngine.AI
 
         internal override void EngineUpdate()
         {
-            Animator animator = GetComponent<Animator>();
-            bool rootMotionWalk = animator != null && animator.enabled && animator.applyRootMotion && animator.GetBool("Walk");
-            if (!hasPath || (isStopped && !rootMotionWalk))
+            if (!hasPath || isStopped)
             {
                 return;
             }
