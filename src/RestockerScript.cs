@@ -22,6 +22,7 @@ public class RestockerScript : MonoBehaviour
     public float currentTime;
     private int countForRelax;
     private int slotIndexForSearch;
+    private Coroutine workLoop;
 
     void Start()
     {
@@ -31,12 +32,12 @@ public class RestockerScript : MonoBehaviour
 
     void OnEnable()
     {
-        StartCoroutine(GG());
+        workLoop = StartCoroutine(GG());
     }
 
     void OnDisable()
     {
-        StopCoroutine(GG());
+        StopCoroutine(workLoop);
         animator.SetBool("HoldBox", false);
     }
 

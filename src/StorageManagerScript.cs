@@ -26,6 +26,7 @@ public class StorageManagerScript : MonoBehaviour
 
     int slotIndexForSearch = 0;
     int cardboardIndex = 0;
+    Coroutine workLoop;
     private void Start()
     {
         navMeshAgent = GetComponent<NavMeshAgent>();
@@ -33,17 +34,17 @@ public class StorageManagerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The work loop starts on enable; StopCoroutine(GG()) in OnDisable is passed a new iterator,
-    /// but Unity stops all coroutines on a disabled object anyway.
+    /// The work loop starts on enable and the running one is stopped on disable, since Unity keeps
+    /// a disabled component's coroutines running.
     /// </summary>
     private void OnEnable()
     {
-        StartCoroutine(GG());
+        workLoop = StartCoroutine(GG());
     }
 
     private void OnDisable()
     {
-        StopCoroutine(GG());
+        StopCoroutine(workLoop);
         animator.SetBool("HoldBox",false);
     }
 
