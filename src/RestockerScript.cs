@@ -179,8 +179,15 @@ public class RestockerScript : MonoBehaviour
                         Transform storeShelfPoint = GetPointThatConectedWithThisSlot(storeShelfslotTemp);
                         if (storeShelfPoint == null)
                         {
-                            // With no point linked to the slot, the task ends early with the box
-                            // still in hand; the next pass starts from the top of the loop.
+                            // With no point linked to the slot, the box goes back to its storage
+                            // slot and the task ends early; the next pass starts from the top of
+                            // the loop.
+                            GameObject Item = theObjectInHands;
+                            theObjectInHands = null;
+                            Item.transform.parent = null;
+                            storageShelfTempSlot.GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_AI(Item);
+                            CustomerAiManager.instance.CardboardOwned.Remove(Item);
+                            animator.SetBool("HoldBox", false);
                             continue;
                         }
                         while (GoToThis(storeShelfPoint))
@@ -226,6 +233,10 @@ public class RestockerScript : MonoBehaviour
                                 break;
                             }
                             Transform storeShelfPoint = GetPointThatConectedWithThisSlot(storeShelfslotTemp);
+                            if (storeShelfPoint == null)
+                            {
+                                break;
+                            }
                             while (GoToThis(storeShelfPoint))
                             {
                                 yield return null;
