@@ -161,7 +161,9 @@ public class StorageManagerScript : MonoBehaviour
                     navMeshAgent.ResetPath();
                 }
 
-                if (box != null && !IsThisBoxWithPlayerOrEmployees(box))
+                // The box is taken only when the worker reached it, not when the path failed.
+                if (box != null && !IsThisBoxWithPlayerOrEmployees(box) &&
+                    Vector3.Distance(transform.position, new Vector3(box.transform.position.x, transform.position.y, box.transform.position.z)) < 0.3f)
                 {
                     PutItemInHands(box);
                 }
@@ -175,9 +177,9 @@ public class StorageManagerScript : MonoBehaviour
 
                     if (slot != null)
                     {
-                        // If the target slot filled up meanwhile, the worker looks for a filled
-                        // slot with the same item ID; a slot found that way is never empty, so the
-                        // box is dropped on the floor.
+                        // If the target slot filled up meanwhile, the worker looks for another
+                        // empty slot labelled with the same item ID; with none, the box is dropped
+                        // on the floor.
                         if (!slot.GetComponent<StorageShelfSlot>().IsSlotEmpty())
                         {
                             slot = GetStorageShelfSlot(box.GetComponent<CardboardScript>().GetCurrentItemID_SAVE(), true);
@@ -297,7 +299,7 @@ public class StorageManagerScript : MonoBehaviour
                 {
                     if (withId)
                     {
-                        if (!wow[i].GetComponent<StorageShelfSlot>().IsSlotEmpty() && 
+                        if (wow[i].GetComponent<StorageShelfSlot>().IsSlotEmpty() && 
                             wow[i].GetComponent<StorageShelfSlot>().imgBanner.GetComponent<ImgBannerScript>().itemNameId == id)
                         {
                             return wow[i];
