@@ -26,6 +26,8 @@ public class PossibilityOfBuildScript : MonoBehaviour
 
     private void Update()
     {
+       // A collider destroyed or switched off while inside never raises Exit, so it is let go here.
+       currentCollisions.RemoveAll(other => other == null || !other.activeInHierarchy || !other.GetComponent<Collider>().enabled);
        start = PlayerBody.instance.playerCamera.transform.position;
        direction = PlayerBody.instance.playerCamera.transform.forward;
         // A single overlap is enough to turn the item red.
@@ -75,7 +77,7 @@ private void OnTriggerExit(Collider other)//Si deja de colisionar con el objeto
   if(IgnoreGrounds(other))
   {
      // Enter and Exit both apply the same filter so the count stays balanced; a collider destroyed
-     // while inside never raises Exit and stays in the list.
+     // or switched off while inside never raises Exit and is dropped in Update.
      currentCollisions.Remove(other.gameObject);
   }
 }

@@ -340,6 +340,27 @@ public class StockingTests
     }
 
     [Fact]
+    public void ABoxBinnedUnderTheCarriedDecorationNoLongerBlocksIt()
+    {
+        NewStore();
+        GameObject box = Deliver("BigCake-3", new Vector3(-4, 0.3f, 9));
+        GameObject decoration = GameScene.decoration;
+        Face(decoration.transform);
+        Hold(KeyCode.E, 1.2f);
+        Play.LookAt(Spot(new Vector3(-4, 0, 9)), 3);
+        Engine.RunSeconds(1);
+        Assert.Equal(Color.red, decoration.GetComponent<Outline>().OutlineColor);
+
+        // The restocker bins an empty box (TrashScript.PutObjectInTrash) while it lies there.
+        Object.Destroy(box);
+        Play.LookAt(Spot(new Vector3(-6, 0, 11)), 3);
+        Engine.RunSeconds(1);
+        Assert.Equal(Color.green, decoration.GetComponent<Outline>().OutlineColor);
+        Play.Click(0);
+        Assert.False(PlayerBody.instance.HandsFull());
+    }
+
+    [Fact]
     public void ShelvesBoxesStorageHandTruckAndTrashComeBackThroughContinueAsSaved()
     {
         NewStore();
