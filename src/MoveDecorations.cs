@@ -245,11 +245,12 @@ public class MoveDecorations : MonoBehaviour
 
 
     /// <summary>
-    /// GetMouseButton is true for every frame the right button is down, not only the first.
+    /// GetMouseButton is true for every frame the right button is down, not only the first; an item
+    /// Build has just placed is no longer in the hands and stays where it is.
     /// </summary>
     void CancelMove()
     {
-        if (Input.GetMouseButton(1))
+        if (Input.GetMouseButton(1) && PlayerBody.instance.HandsFull())
         {
             GameObject theitemInHand = PlayerBody.instance.theObjectInHands;
             theitemInHand.transform.position = originalPosition;
@@ -341,9 +342,12 @@ public class MoveDecorations : MonoBehaviour
             }
             catch
             {
-                // If StopCheck throws, the check is still disabled; a missing component throws
-                // again here.
-                item.GetComponent<PossibilityOfBuildScript>().enabled = false;
+                // If StopCheck throws, the check is still disabled; a shelf without the check is
+                // skipped, as in StartBuildMood.
+                if (item.GetComponent<PossibilityOfBuildScript>() != null)
+                {
+                    item.GetComponent<PossibilityOfBuildScript>().enabled = false;
+                }
             }
         }
         foreach (var item in CustomerAiManager.instance.StorageShelvesOwned)
