@@ -9,10 +9,10 @@ public class PlayAnimations : MonoBehaviour
     public float delayTime = 5f; // Time in seconds to wait before playing the second animation
 
     /// <summary>
-    /// Update runs every frame, so the first animation is restarted and a new delayed coroutine is
-    /// started every frame.
+    /// Runs each time the object becomes active, so the first animation plays and the second follows
+    /// once after the delay.
     /// </summary>
-    void Update()
+    void OnEnable()
     {
         // Play the first animation
         animator.Play(firstAnimationName);

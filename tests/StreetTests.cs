@@ -76,6 +76,11 @@ public class StreetTests
 
         Engine.RunSeconds(prop.delayTime);
         Assert.Equal("TTB_phonesitidle", prop.animator.currentState);
+
+        // Paused, the switch still holds: the first animation is not started again.
+        Play.Press(KeyCode.Escape);
+        Engine.RunFrames(10);
+        Assert.Equal("TTB_phonesitidle", prop.animator.currentState);
     }
 
     [Fact]
