@@ -23,6 +23,7 @@ public class SoundsManager : MonoBehaviour
             // Volume is zeroed before Play so the first frame isn't heard at the target level.
             audioSource.volume = 0f;
             audioSource.Play();
+            StopAllCoroutines();
             StartCoroutine(FadeIn(audioSource, fadeDuration));
         }
     }
@@ -31,6 +32,7 @@ public class SoundsManager : MonoBehaviour
     {
         if (other.name == "Player" && audioSource != null && audioSource.isPlaying)
         {
+            StopAllCoroutines();
             StartCoroutine(FadeOut(audioSource, fadeDuration));
         }
     }
@@ -55,8 +57,8 @@ public class SoundsManager : MonoBehaviour
         }
         audioSource.volume = 0f;
         audioSource.Stop();
-        // Volume is restored after Stop. An earlier fade-in is not stopped, so quick re-entry can
-        // leave two fades running at once.
+        // Volume is restored after Stop. Entering or leaving stops the fade still running, so only
+        // one fade drives the volume.
         audioSource.volume = targetVolume; // Reset volume for future use
     }
 }

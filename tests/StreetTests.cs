@@ -128,6 +128,16 @@ public class StreetTests
         Assert.InRange(zone.audioSource.volume, 0.2f, 0.5f);
         Engine.RunSeconds(0.6f);
         Assert.False(zone.audioSource.isPlaying);
+
+        // Back in while the music still fades out: the fade-out no longer stops it.
+        player.position = new Vector3(zone.transform.position.x, 1, zone.transform.position.z);
+        Engine.RunSeconds(1.5f);
+        player.position = new Vector3(0, 1, 0);
+        Engine.RunSeconds(0.5f);
+        player.position = new Vector3(zone.transform.position.x, 1, zone.transform.position.z);
+        Engine.RunSeconds(1.5f);
+        Assert.True(zone.audioSource.isPlaying);
+        Assert.Equal(0.7f, zone.audioSource.volume, 3);
     }
 
     [Fact]
