@@ -255,7 +255,7 @@ public class DayAndNightCycle : MonoBehaviour
         directionalLight.transform.rotation = Quaternion.Euler(new Vector3(rotationAngle, 0, 0));
 
         // Night branch covers 19:00–7:00, so street lights switch on an hour into the 18:00 dusk
-        // blend.
+        // blend; the day branch does the blend's first hour.
         if (currentTime >= 19f || currentTime < 7f)
         {
             // transition to night ******************************
@@ -333,7 +333,7 @@ public class DayAndNightCycle : MonoBehaviour
 
 
             }
-            else if (currentTime >= 8f || currentTime < 18f)
+            else if (currentTime >= 8f && currentTime < 18f)
             {
                 daySkybox.SetFloat("_Exposure", 1.0f);
                 nightSkybox.SetFloat("_Exposure", 0.0f);
@@ -341,6 +341,17 @@ public class DayAndNightCycle : MonoBehaviour
                 directionalLight.color = Color.white;
                 directionalLight.intensity = maxIntensity;
 
+            }
+            else
+            {
+                // The first hour of the 18:00 dusk blend of sky and sun, which the night branch
+                // carries on from 19:00; the ambient light keeps its day value until then.
+                float transitionFactor = (currentTime - 18f) / 2f; // 2-hour transition
+                float exposureValue = Mathf.Lerp(1.0f, 0.0f, transitionFactor);
+
+                daySkybox.SetFloat("_Exposure", exposureValue);
+                nightSkybox.SetFloat("_Exposure", 1.0f - exposureValue);
+                directionalLight.intensity = Mathf.Lerp(maxIntensity, minIntensity * 1.5f, transitionFactor);
             }
         }
     }

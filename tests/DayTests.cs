@@ -199,6 +199,11 @@ public class DayTests
         Assert.Equal("8:04 AM", TimeText.text);
         Assert.Equal("8:04 AM", computer.text);
 
+        // Dusk: from 18:00 the day sky fades over two hours, a quarter gone at 18:30.
+        clock.currentTime = 18.5f;
+        Engine.RunFrame();
+        Assert.Equal(0.75f, ((Material)clock.Get("daySkybox")).GetFloat("_Exposure"), 2);
+
         clock.currentTime = 19.99f;
         Engine.RunFrame();
         Assert.Equal("7:59 PM", TimeText.text);
