@@ -100,9 +100,9 @@ public class DayAndNightCycle : MonoBehaviour
             isDisplayingFixedTime = false;
         }
 
-        // True for every frame in the 19:59 minute, so this can start the alert coroutine many
-        // times over.
-        if (CheckFor8PM())
+        // True for every frame in the 19:59 minute, so the alert coroutine starts only while the
+        // alert is not already shown.
+        if (CheckFor8PM() && !PlayerUI.instance.alertSleepObject.activeSelf)
         {
             StartCoroutine(RunAlertSleep());
         }
