@@ -123,7 +123,7 @@ public class CardboardScript : MonoBehaviour
         }
         catch (Exception e)
         {
-            Debug.LogError(Name + currentItemsInBoxType.name + "-" + currentItemsInBoxID + e);
+            Debug.LogError(Name + (currentItemsInBoxType != null ? currentItemsInBoxType.name : "") + "-" + currentItemsInBoxID + e);
         }
     }
     /// <summary>
@@ -427,7 +427,7 @@ public class CardboardScript : MonoBehaviour
         }
         catch (Exception e)
         {
-            Debug.LogError(Name + currentItemsInBoxType.name + "-" + currentItemsInBoxID + e);
+            Debug.LogError(Name + (currentItemsInBoxType != null ? currentItemsInBoxType.name : "") + "-" + currentItemsInBoxID + e);
         }
     }
     /// <summary>
