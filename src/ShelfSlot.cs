@@ -155,12 +155,9 @@ public class ShelfSlot : MonoBehaviour
             if (target != null)
             {
 
-                if(slot!=null)
+                if (slot == null || !IsThisSlotAllowToTakeItem(slot.transform.parent.name, ID))
                 {
-                    if (!IsThisSlotAllowToTakeItem(slot.transform.parent.name, ID))
-                    {
-                        return;
-                    }
+                    return;
                 }
 
                
