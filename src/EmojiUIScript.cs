@@ -17,6 +17,7 @@ public class EmojiUIScript : MonoBehaviour
         if (Random.Range(0, 10) >= 6)
         {
             int index = Random.Range(0, happyEmpjis.Count);
+            StopAllCoroutines();
             StartCoroutine(RunHappyEmo(index));
         }
     }
@@ -32,6 +33,7 @@ public class EmojiUIScript : MonoBehaviour
         if (Random.Range(0, 10) >= 6)
         {
             int index = Random.Range(0, sadEmpjis.Count);
+            StopAllCoroutines();
             StartCoroutine(RunSadEmo(index));
         }
     }
@@ -48,6 +50,7 @@ public class EmojiUIScript : MonoBehaviour
         if (Random.Range(0, 10) >= 3)
         {
             int index = Random.Range(0, expensiveEmpjis.Count);
+            StopAllCoroutines();
             StartCoroutine(RunExpensiveEmo(index));
         }
     }
