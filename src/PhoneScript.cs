@@ -107,11 +107,13 @@ public class PhoneScript : MonoBehaviour
             if (objectWillSell.transform.GetComponent<ShelfScript>() != null && !objectWillSell.transform.GetComponent<ShelfScript>().IsTheShelfEmpty())
             {
                 ToastManager.instance.RunToast("Shelves must be emptied before selling");
+                progressBar = 0f;
                 return;
             }
             if (objectWillSell.transform.GetComponent<StorageShelfScript>() != null && !objectWillSell.transform.GetComponent<StorageShelfScript>().IsShelfEmpty())
             {
                 ToastManager.instance.RunToast("Shelves must be emptied before selling");
+                progressBar = 0f;
                 return;
             }
 
