@@ -33,9 +33,9 @@ public class TestDayNight : MonoBehaviour
         // A value of 0 makes the division in UpdateTimeOfDay produce infinity, ending each frame
         // at 0.
         _dayDuration = dayLengthInMinutes * 60f; // Convert minutes to seconds
-        // Edits the shared RenderSettings skybox material, so tint changes affect the asset while
-        // running.
-        _skyboxMaterial = RenderSettings.skybox;
+        // Tints a copy of the RenderSettings skybox material put in its place, so the shared asset
+        // keeps its tint after play stops.
+        _skyboxMaterial = RenderSettings.skybox = new Material(RenderSettings.skybox);
     }
 
 
