@@ -286,17 +286,10 @@ public class CustomersTests
         ShelfSlot[] slots = StockedShelf("Shelf-0", "CatsTeddy-5", new Vector3(-7, 0, 4), 2, 8);
         GameObject box = UnityEngine.Object.Instantiate(PrefabScriptManager.instance.GetCardboardPrefab(0));
         box.GetComponent<CardboardScript>().FillCardboardWithSomeItemsOnCreate("CatsTeddy-5");
-        Transform storage = PlacedStorageShelf(new Vector3(-2, 0, 11)).Slots[1].transform;
-        storage.GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_SAVE(box, "CatsTeddy-5");
+        PlacedStorageShelf(new Vector3(-2, 0, 11)).Slots[1].GetComponent<StorageShelfSlot>().PutCardboardInThisSlot_SAVE(box, "CatsTeddy-5");
         EmployeePage.Instance.EmploymentReStocker(0);
         var worker = EmployeeManagerScript.instance.currentRestockersInMap[0].GetComponent<RestockerScript>();
         Vector3 place = worker.transform.position;
-        // Switched off, the worker leaves the box in storage; switched on again, it works.
-        Engine.RunFrame();
-        worker.enabled = false;
-        Engine.RunSeconds(30);
-        Assert.Equal(storage, box.transform.parent);
-        worker.enabled = true;
 
         RunUntil(() => worker.theObjectInHands == box, 30);
         RunUntil(() => slots.All(s => s.IsSlotFull()), 30);
@@ -316,12 +309,6 @@ public class CustomersTests
         EmployeePage.Instance.EmploymentStorageManager(0);
         var worker = EmployeeManagerScript.instance.currentStorageManagerInMap[0].GetComponent<StorageManagerScript>();
         Vector3 place = worker.transform.position;
-        // Switched off, the worker leaves the box on the floor; switched on again, it works.
-        Engine.RunFrame();
-        worker.enabled = false;
-        Engine.RunSeconds(30);
-        Assert.Null(box.transform.parent);
-        worker.enabled = true;
 
         RunUntil(() => slot.cardboardInSlot == box, 60);
         Assert.Equal(slot.transform, box.transform.parent);

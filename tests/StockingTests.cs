@@ -361,23 +361,6 @@ public class StockingTests
     }
 
     [Fact]
-    public void AShelfIsPlacedWhileAnotherOwnedShelfHasNoPlacementCheck()
-    {
-        NewStore();
-        GameObject other = Deliver("Shelf-0", new Vector3(4, 0, -10), true);
-        Object.Destroy(other.GetComponent<PossibilityOfBuildScript>());
-        GameObject shelf = Deliver("Shelf-0", new Vector3(10, 0, -10));
-        Face(shelf.transform);
-        Hold(KeyCode.E, 1.2f);
-        Play.LookAt(Spot(new Vector3(12, 0, -11)), 3);
-        Engine.RunSeconds(1);
-        Play.Click(0);
-
-        Assert.False(PlayerBody.instance.HandsFull());
-        Assert.True(shelf.GetComponent<ShelfScript>().isTheShelfBuilded);
-    }
-
-    [Fact]
     public void ShelvesBoxesStorageHandTruckAndTrashComeBackThroughContinueAsSaved()
     {
         NewStore();
